@@ -129,11 +129,11 @@ namespace SimpleDisableKey
                 sCmdLineArgs += Module.args[i] + " ";
 
       
-            AppDomain.CurrentDomain.ProcessExit += new EventHandler(MiscHelper.CurrentDomain_ProcessExit);
+            AppDomain.CurrentDomain.ProcessExit += new EventHandler(Program.CurrentDomain_ProcessExit);
 
 
-            frmLanguage.SetLanguages();
-            frmLanguage.SetLanguage();
+            AreaSelection.Forms.LanguageDialog.PopulateLists();
+            AreaSelection.Forms.LanguageDialog.InitializeLanguage();
 
        
                 // Any start other than /redisable records the current time as a file time string

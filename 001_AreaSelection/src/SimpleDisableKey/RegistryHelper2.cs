@@ -77,8 +77,8 @@ namespace SimpleDisableKey
         {
             RegistryKey SoftwareKey = Registry.CurrentUser;
 
-            // Software is opened read-only here, while the vendor key below is opened writable.
-            SoftwareKey = SoftwareKey.OpenSubKey("Software");
+            // Software is opened writable, since the vendor key may have to be created under it.
+            SoftwareKey = SoftwareKey.OpenSubKey("Software", true);
 
             RegistryKey subKey = null;
             try
@@ -214,7 +214,7 @@ namespace SimpleDisableKey
         public static bool SetKeyValueLM(string AppRegKey, string keystr, string keyvalue)
         {
             RegistryKey SoftwareKey = Registry.LocalMachine;
-            SoftwareKey = SoftwareKey.OpenSubKey("Software");
+            SoftwareKey = SoftwareKey.OpenSubKey("Software", true);
 
             RegistryKey subKey = null;
             try

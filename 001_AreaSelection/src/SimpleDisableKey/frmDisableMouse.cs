@@ -38,7 +38,7 @@ namespace SimpleDisableKey
             // open and DialogResult is left unset.
             if (!chkLeft.Checked && !chkMiddle.Checked && !chkX1.Checked && !chkRight.Checked && !chkX2.Checked && !chkMouseMove.Checked && !chkMouseWheel.Checked && !chkMouseWheelTilt.Checked && !chkX1D.Checked && !chkX2D.Checked && !chkRightD.Checked && !chkLeftD.Checked && !chkMiddleD.Checked)
             {
-                CustomMessageBox.Show($"Please specify at least one Mouse Button or Mouse Move to disable !");
+                Module.ShowMessage("Please specify at least one Mouse Button or Mouse Move to disable !");
             }
             else
             {
@@ -119,9 +119,9 @@ namespace SimpleDisableKey
                 {
 					if (rdApplicationWindowCoordinates.Checked)
 					{
-						IntPtr hWnd0 = NativeMethods.GetForegroundWindow();
-						NativeMethods.RECT handle;
-						bool handleFound = NativeMethods.GetWindowRect(hWnd0, out handle);
+						IntPtr hWnd0 = WindowHelper.GetForegroundWindow();
+						WindowHelper.RECT handle;
+						bool handleFound = WindowHelper.GetWindowRect(hWnd0, out handle);
 						// In window mode the selected rectangle, which arrives in screen
 						// coordinates, is shifted by the foreground window's top-left so it
 						// becomes relative to that window. The shifted values are written back

@@ -78,9 +78,9 @@ namespace SimpleDisableKey
             // An empty include list is stored as a lone separator, which splits to no names on
             // load. An empty exclude list stays an empty string.
             if (strIncludedUsers == string.Empty) strIncludedUsers = "|||";
-            bool fRes = MyUtils.RunExeOverwrite("-regkeymultilm \"Simple Disable Key\" \"Included Users\" \"" + EscapeArgument(strIncludedUsers) + "\" \"Excluded Users\" \"" + EscapeArgument(strExcludedUsers) + "\"");
+            bool fRes = Module.RunAdminAction("-regkeymultilm \"Simple Disable Key\" \"Included Users\" \"" + EscapeArgument(strIncludedUsers) + "\" \"Excluded Users\" \"" + EscapeArgument(strExcludedUsers) + "\"");
             // On failure the dialog stays open with the user's choices intact.
-            if (!fRes) MyUtils.MyMessageBox(Master.LanguageSupport.GetText("Error could not set Registry Settings !"));
+            if (!fRes) Module.ShowMessage("Error could not set Registry Settings !");
             else DialogResult = DialogResult.OK;
         }
 
@@ -89,8 +89,8 @@ namespace SimpleDisableKey
             //Get the Current User
             string strCurrentUser = System.Security.Principal.WindowsIdentity.GetCurrent().Name;
             //Get the Locked User from Registry
-            string strIncludedUsers = RegSettings.GetValue("Simple Disable Key", "Included Users");
-            string strExcludedUsers = RegSettings.GetValue("Simple Disable Key", "Excluded Users");
+            string strIncludedUsers = RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "Included Users");
+            string strExcludedUsers = RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "Excluded Users");
             //Check if "All Users" are included and "Current user" are locked
             if (strIncludedUsers.StartsWith("All Users|||"))
             {
@@ -170,7 +170,7 @@ namespace SimpleDisableKey
             {
                 // If the query fails, the lists start empty. Saved names are still added back by
                 // the load loop.
-                MyUtils.LogMessage("Error could not get List of Users !", e);
+                Module.WriteToLog("Error could not get List of Users ! " + e.Message);
             }
         }
 
@@ -228,7 +228,7 @@ namespace SimpleDisableKey
             // without a duplicate check.
             if (txtAddInclude.Text.Trim() == string.Empty)
             {
-                MyUtils.MyInfoBox("Please specify a Username in the format Domain\\Username !");
+                Module.ShowMessage("Please specify a Username in the format Domain\\Username !");
             }
             else
             {
@@ -242,7 +242,7 @@ namespace SimpleDisableKey
         {
             if (txtAddExclude.Text.Trim() == string.Empty)
             {
-                MyUtils.MyInfoBox("Please specify a Username in the format Domain\\Username !");
+                Module.ShowMessage("Please specify a Username in the format Domain\\Username !");
             }
             else
             {
@@ -255,7 +255,7 @@ namespace SimpleDisableKey
         {
             if (txtAddIncludeRegExp.Text.Trim() == string.Empty)
             {
-                MyUtils.MyInfoBox("Please specify a valid Regular Expression !");
+                Module.ShowMessage("Please specify a valid Regular Expression !");
             }
             else
             {
@@ -264,7 +264,7 @@ namespace SimpleDisableKey
                 try { Regex r = new Regex("^" + txtAddIncludeRegExp.Text + "$"); }
                 catch
                 {
-                    MyUtils.MyInfoBox("Please specify a valid Regular Expression !");
+                    Module.ShowMessage("Please specify a valid Regular Expression !");
                     return;
                 }
                 int res = chklInclude.Items.Add("RegExp:" + txtAddIncludeRegExp.Text);
@@ -276,14 +276,14 @@ namespace SimpleDisableKey
         {
             if (txtAddExcludeRegExp.Text.Trim() == string.Empty)
             {
-                MyUtils.MyInfoBox("Please specify a valid Regular Expression !");
+                Module.ShowMessage("Please specify a valid Regular Expression !");
             }
             else
             {
                 try { Regex r = new Regex("^" + txtAddExcludeRegExp.Text + "$"); }
                 catch
                 {
-                    MyUtils.MyInfoBox("Please specify a valid Regular Expression !");
+                    Module.ShowMessage("Please specify a valid Regular Expression !");
                     return;
                 }
                 int res = chklExclude.Items.Add("RegExp:" + txtAddExcludeRegExp.Text);

@@ -516,11 +516,11 @@ namespace SimpleDisableKey
                         // window's origin makes it window-relative: an fLeft of 300 with the
                         // window at X 100 gives 200. The adjusted values are written back into the
                         // settings.
-                        IntPtr hwndOfFocusedFormOrWindow = Extensions.GetHwndOfFocusedFormOrWindow();
-                        Extensions.MPOINT mPOINT;
-                        Extensions.GetWindowRect(hwndOfFocusedFormOrWindow, out mPOINT);
-                        Properties.Settings.Default.fLeft = Properties.Settings.Default.fLeft - mPOINT.X;
-                        Properties.Settings.Default.fTop = Properties.Settings.Default.fTop - mPOINT.Y;
+                        IntPtr hwndOfFocusedFormOrWindow = WindowHelper.GetForegroundWindow();
+                        WindowHelper.RECT mPOINT;
+                        WindowHelper.GetWindowRect(hwndOfFocusedFormOrWindow, out mPOINT);
+                        Properties.Settings.Default.fLeft = Properties.Settings.Default.fLeft - mPOINT.Left;
+                        Properties.Settings.Default.fTop = Properties.Settings.Default.fTop - mPOINT.Top;
                     }
                     chkPos1.Checked = true;
                     // The right and bottom bounds are the origin plus the size, clamped at zero.

@@ -20,7 +20,7 @@ namespace SimpleDisableKey
 		protected override void OnHandleCreated(EventArgs e)
 		{
 			base.OnHandleCreated(e);
-            bool success = RegistrySettings.SetValue("Simple Disable Key", "CurrentProcHwnd", Handle.ToString());
+            bool success = RegistryHelper2.SetKeyValue("Simple Disable Key", "CurrentProcHwnd", Handle.ToString());
 		}
 
 		/// <summary>
@@ -451,17 +451,17 @@ namespace SimpleDisableKey
 
                     if (bDisableEdgeSwipe)
                     {
-                        bool ret = Utils.RunElevated("-regedgeswipe \"" + bool.TrueString + "\"");
+                        bool ret = Module.RunAdminAction("-regedgeswipe \"" + bool.TrueString + "\"");
                     }
                 }
             }
             if (SimpleDisableKey.Properties.Settings.Default.DisableTaskMgr)
             {
-                RegistrySettings.DisableTaskManager(true);
+                RegistryHelper2.DisableTaskManager(true);
             }
             if (SimpleDisableKey.Properties.Settings.Default.DisableControlAltDelete)
             {
-                RegistrySettings.DisableControlAltDelete(true);
+                RegistryHelper2.DisableControlAltDelete(true);
             }
             if (SimpleDisableKey.Properties.Settings.Default.HideStartMenu)
             {
@@ -479,7 +479,7 @@ namespace SimpleDisableKey
                 {
                     String sExecutablePath = System.IO.Path.Combine(Application.StartupPath, "LogonScreenLauncher.exe");
                     String sExecutableServiceName = "Simple Disable Key Logon Screen Service";
-                    bool bRet = Utils.RunElevated("-installservicegeneric " + "\"" + sExecutablePath + "\"" + " " + "\"" + sExecutableServiceName + "\"");
+                    bool bRet = Module.RunAdminAction("-installservicegeneric " + "\"" + sExecutablePath + "\"" + " " + "\"" + sExecutableServiceName + "\"");
                     if (bRet)
                     {
                         SimpleDisableKey.Properties.Settings.Default.LastDisableKeysOnWindowsLogon = true;
@@ -498,7 +498,7 @@ namespace SimpleDisableKey
                 {
                     String sExecutablePath = System.IO.Path.Combine(Application.StartupPath, "LogonScreenLauncher.exe");
                     String sExecutableServiceName = "Simple Disable Key Logon Screen Service";
-                    bool bRet = Utils.RunElevated("-uninstallservicegeneric " + "\"" + sExecutableServiceName + "\"");
+                    bool bRet = Module.RunAdminAction("-uninstallservicegeneric " + "\"" + sExecutableServiceName + "\"");
                     if (bRet)
                     {
                         SimpleDisableKey.Properties.Settings.Default.LastDisableKeysOnWindowsLogon = false;
@@ -562,7 +562,7 @@ namespace SimpleDisableKey
                     {
                         if (SimpleDisableKey.Properties.Settings.Default.Password == "|||NEW|||")
                         {
-                            Utils.ShowInfo("Please enter a New Password that will be required in order to Use the Application");
+                            Module.ShowMessage("Please enter a New Password that will be required in order to Use the Application");
                             frmChangePassword f = new frmChangePassword(true);
                             if (f.ShowDialog() != DialogResult.OK)
                             {
@@ -590,17 +590,17 @@ namespace SimpleDisableKey
                 {
                     // On first use the user filter is empty, and it is set to all users through an
                     // elevated call. If that fails, the method stops before anything is saved.
-                    String sInclUsers = RegistrySettings.GetValue("Simple Disable Key", "Included Users");
+                    String sInclUsers = RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "Included Users");
                     if (sInclUsers == String.Empty)
                     {
                         String sInclUs = "All Users|||";
                         String sExclUs = "";
-                        bool b = Utils.RunElevated("-regkeymultilm \"Simple Disable Key\" \"Included Users\" \"" + sInclUs + "\" \"Excluded Users\" \"" + sExclUs + "\"");
+                        bool b = Module.RunAdminAction("-regkeymultilm \"Simple Disable Key\" \"Included Users\" \"" + sInclUs + "\" \"Excluded Users\" \"" + sExclUs + "\"");
                         if (!b)
                         {
                             Enabled = true;
                             Cursor = null;
-                            Utils.ShowError(Language.Translate("Error could not set Registry Settings !"));
+                            Module.ShowError(TranslateHelper.Translate("Error could not set Registry Settings !"));
                             return;
                         }
                     }
@@ -609,7 +609,7 @@ namespace SimpleDisableKey
                 {
                     Enabled = true;
                     Cursor = null;
-                    Utils.ShowInfo("Error could not set settings !");
+                    Module.ShowMessage("Error could not set settings !");
                     return;
                 }
 
@@ -683,17 +683,17 @@ namespace SimpleDisableKey
 
                         if (bDisableEdgeSwipe)
                         {
-                            bool ret = Utils.RunElevated("-regedgeswipe \"" + bool.TrueString + "\"");
+                            bool ret = Module.RunAdminAction("-regedgeswipe \"" + bool.TrueString + "\"");
                         }
                     }
                 }
                 if (SimpleDisableKey.Properties.Settings.Default.DisableTaskMgr)
                 {
-                    RegistrySettings.DisableTaskManager(true);
+                    RegistryHelper2.DisableTaskManager(true);
                 }
                 if (SimpleDisableKey.Properties.Settings.Default.DisableControlAltDelete)
                 {
-                    RegistrySettings.DisableControlAltDelete(true);
+                    RegistryHelper2.DisableControlAltDelete(true);
                 }
                 if (SimpleDisableKey.Properties.Settings.Default.HideStartMenu)
                 {
@@ -708,7 +708,7 @@ namespace SimpleDisableKey
                     {
                         String sExecutablePath = System.IO.Path.Combine(Application.StartupPath, "LogonScreenLauncher.exe");
                         String sExecutableServiceName = "Simple Disable Key Logon Screen Service";
-                        bool bRet = Utils.RunElevated("-installservicegeneric " + "\"" + sExecutablePath + "\"" + " " + "\"" + sExecutableServiceName + "\"");
+                        bool bRet = Module.RunAdminAction("-installservicegeneric " + "\"" + sExecutablePath + "\"" + " " + "\"" + sExecutableServiceName + "\"");
                         if (bRet)
                         {
                             SimpleDisableKey.Properties.Settings.Default.LastDisableKeysOnWindowsLogon = true;
@@ -717,7 +717,7 @@ namespace SimpleDisableKey
                     }
                     catch (Exception ex)
                     {
-                        Utils.ShowError("Error could not set Service for Disable Keys on Windows Logon Screen", ex.Message);
+                        Module.ShowError("Error could not set Service for Disable Keys on Windows Logon Screen", ex.Message);
                     }
                 }
                 else if ((!SimpleDisableKey.Properties.Settings.Default.DisableKeysOnWindowsLogonScreen) &&
@@ -728,7 +728,7 @@ namespace SimpleDisableKey
                     {
                         String sExecutablePath = System.IO.Path.Combine(Application.StartupPath, "LogonScreenLauncher.exe");
                         String sExecutableServiceName = "Simple Disable Key Logon Screen Service";
-                        bool bRet = Utils.RunElevated("-uninstallservicegeneric " + "\"" + sExecutableServiceName + "\"");
+                        bool bRet = Module.RunAdminAction("-uninstallservicegeneric " + "\"" + sExecutableServiceName + "\"");
                         if (bRet)
                         {
                             SimpleDisableKey.Properties.Settings.Default.LastDisableKeysOnWindowsLogon = false;
@@ -737,7 +737,7 @@ namespace SimpleDisableKey
                     }
                     catch (Exception ex)
                     {
-                        Utils.ShowError("Error could not set Service for Disable Keys on Windows Logon Screen", ex.Message);
+                        Module.ShowError("Error could not set Service for Disable Keys on Windows Logon Screen", ex.Message);
                     }
                 }
 
@@ -898,7 +898,7 @@ namespace SimpleDisableKey
 					tbHotkey.Text = constCtrlAltShift.ToString().Trim();
 					HotkeyKeyCode = -1;
 				}
-                else if (tbHotkey.Text == Language.Translate("Key Range"))
+                else if (tbHotkey.Text == TranslateHelper.Translate("Key Range"))
                 {
                     // Key-range rules are marked with key code -3. Their keys live in the include
                     // and exclude range columns.

@@ -32,17 +32,17 @@ namespace SimpleDisableKey {
 
         private void btnOK_Click(object sender, EventArgs e) {
             if ((txtMachineRegistrationCode.Text.Trim() == String.Empty) || (txtSerialNumber.Text.Trim() == String.Empty)) {
-                Msg.Information("Please speciffy Machine Registration Code and Serial Number !");
+                Module.ShowMessage("Please speciffy Machine Registration Code and Serial Number !");
                 return;
             }
             if (TrialManager.Instance.SecurityManager.GetKeyCode(txtMachineRegistrationCode.Text, "YOUR_ENCRYPTION_KEY") == TrialManager.Instance.GetMachineHash()) {
                 if (TrialManager.Instance.RegisterSerialNumber(txtSerialNumber.Text, "YOUR_LICENSE_KEY_DATA", TrialManager.Instance.SecurityManager.GetKeyCode(txtMachineRegistrationCode.Text, "YOUR_ENCRYPTION_KEY"))) {
-                    Msg.Information("Registration Successful ! Please restart the application !");
+                    Module.ShowMessage("Registration Successful ! Please restart the application !");
                 } else {
-                    Msg.Information("Registration Failed !");
+                    Module.ShowMessage("Registration Failed !");
                 }
             } else {
-                Msg.Information("Registration Failed !");
+                Module.ShowMessage("Registration Failed !");
             }
             Environment.Exit(0);
         }

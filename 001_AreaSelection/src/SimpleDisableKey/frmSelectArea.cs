@@ -262,13 +262,13 @@ namespace SimpleDisableKey
         private void frmSelectArea_Paint(object sender, PaintEventArgs e)
         {
             Font fGrip = new Font(this.Font.FontFamily, 15, GraphicsUnit.Pixel);
-            string message1 = Translator.Translate("Move and Resize Disable Area and then press OK button");
+            string message1 = TranslateHelper.Translate("Move and Resize Disable Area and then press OK button");
             string messageX = "X : ";
             string messageY = " Y : ";
-            string msgWidth = Translator.Translate("Width") + " : ";
-            string msgHeight = Translator.Translate("Height") + " : ";
-            string msgBounds = "X : " + original_X.ToString() + " Y : " + original_Y.ToString() + " " + Translator.Translate("Width") + " : " + original_Width.ToString() + " " +
-                Translator.Translate("Height") + " : " + original_Height.ToString();
+            string msgWidth = TranslateHelper.Translate("Width") + " : ";
+            string msgHeight = TranslateHelper.Translate("Height") + " : ";
+            string msgBounds = "X : " + original_X.ToString() + " Y : " + original_Y.ToString() + " " + TranslateHelper.Translate("Width") + " : " + original_Width.ToString() + " " +
+                TranslateHelper.Translate("Height") + " : " + original_Height.ToString();
             SizeF textSize1 = e.Graphics.MeasureString(message1, fGrip);
             SizeF textSizeBounds = e.Graphics.MeasureString(msgBounds, fGrip);
             SizeF textSizeX = e.Graphics.MeasureString(messageX, fGrip);

@@ -43,7 +43,7 @@ namespace AreaSelection.Forms
 				uint pid;
 				GetWindowThreadProcessId(_appwindow, out pid);
 				Process p = Process.GetProcessById((int)pid);
-				return Path.GetFileNameWithoutExtension(ProcessHelper.GetExecutablePath(p));
+				return Path.GetFileNameWithoutExtension(SimpleDisableKey.ProcessHelper.GetExecutablePath(p));
 			}
 			catch
 			{
@@ -80,16 +80,16 @@ namespace AreaSelection.Forms
 				{
 					// Cleared first so that a failed lookup leaves "" and not the previous
 					// program's name.
-					Host.InstantProgramName = "";
+					SimpleDisableKey.frmMain.InstantProgramName = "";
 					uint processId;
 					IntPtr activeWindowHandle = GetWindowThreadProcessId(hWnd, out processId);
 					Process p = Process.GetProcessById((int)processId);
 					// Lowercase file name without extension, e.g. "Notepad.exe" becomes "notepad".
-					string processname = Path.GetFileNameWithoutExtension(ProcessHelper.GetExecutablePath(p)).ToLower();
-					Host.InstantProgramName = processname;
-					if(Host.MainForm != null)
+					string processname = Path.GetFileNameWithoutExtension(SimpleDisableKey.ProcessHelper.GetExecutablePath(p)).ToLower();
+					SimpleDisableKey.frmMain.InstantProgramName = processname;
+					if(SimpleDisableKey.frmMain.Instance != null)
 					{
-						Host.MainForm.OnForegroundProgramChanged(null, null);
+						SimpleDisableKey.frmMain.Instance.OnForegroundProgramChanged(null, null);
 					}
 				}
 				catch

@@ -49,7 +49,7 @@ namespace AreaSelection.Forms
 			}
 			catch(Exception ex)
 			{				
-				AdminCommands.ShowError(ex);
+				SimpleDisableKey.Module.ShowError(ex);
 			}
 			finally
 			{

@@ -72,7 +72,7 @@ namespace AreaSelection.Forms
                 string fileLocationOnline = DownloadBaseUrl + filePartInfolder + "/" + Path.GetFileNameWithoutExtension(Application.ExecutablePath) + ".resources.dll";
 
                 bool found = false;
-                if (actualVersion == AdminCommands.versionMajorMinor)
+                if (actualVersion == SimpleDisableKey.Module.Version)
                 {
                     if (languagesDownloaded.IndexOf(filePartInfolder + "|") >= 0)
                         found = true;
@@ -84,7 +84,7 @@ namespace AreaSelection.Forms
                     Process process = new Process();
                     process.StartInfo.FileName = Application.StartupPath + "\\4dotsAdminActions.exe";
 
-                    process.StartInfo.Arguments = "\"" + fileLocationOnline + "\" \"" + fileLocally + "\" \"" + ProductName + "\" \"" + filePartInfolder + "\" \"" + AdminCommands.versionMajorMinor + "\" \"" + newLanguageOrCheckForNewVersion.ToString() + "\"";
+                    process.StartInfo.Arguments = "\"" + fileLocationOnline + "\" \"" + fileLocally + "\" \"" + ProductName + "\" \"" + filePartInfolder + "\" \"" + SimpleDisableKey.Module.Version + "\" \"" + newLanguageOrCheckForNewVersion.ToString() + "\"";
                     bool ok = process.Start();
                     System.Threading.Thread.Sleep(300);
                     while (!process.HasExited)
@@ -93,7 +93,7 @@ namespace AreaSelection.Forms
                     }
                     if (process.ExitCode != 0)//if error
                     {
-                        AdminCommands.MyMessageBox("Error Could not change Language !");
+                        SimpleDisableKey.Module.ShowMessage("Error Could not change Language !");
                         return false;
                     }
                 }
@@ -311,18 +311,18 @@ namespace AreaSelection.Forms
             }
 
 
-            if (lastversion1 != AdminCommands.versionMajorMinor && SimpleDisableKey.Properties.Settings.Default.Language != "en-US")
+            if (lastversion1 != SimpleDisableKey.Module.Version && SimpleDisableKey.Properties.Settings.Default.Language != "en-US")
             {// clear old values for new version 
                 languagesDownloaded1 = "";
                 newLanguage1 = true;
-                lastversion1 = AdminCommands.versionMajorMinor;
+                lastversion1 = SimpleDisableKey.Module.Version;
                 firstTimeRun = true;
             }
 
             // if language has never selected by the user - show dialog 
             if (SimpleDisableKey.Properties.Settings.Default.Language == String.Empty)
             {
-                if (AdminCommands.Args != null && AdminCommands.Args.Length != 0 && AdminCommands.Args[0].ToLower() == "/hide")
+                if (SimpleDisableKey.Module.args != null && SimpleDisableKey.Module.args.Length != 0 && SimpleDisableKey.Module.args[0].ToLower() == "/hide")
                     LANGUAGE = SimpleDisableKey.Properties.Settings.Default.Language = "en-US";
                 else
                 {
@@ -337,7 +337,7 @@ namespace AreaSelection.Forms
                 }         
             }
 
-            AdminCommands.mainLanguage = LANGUAGE;
+            SimpleDisableKey.Module.SelectedLanguage = LANGUAGE;
 
             if (LANGUAGE != "en-US")
             {
@@ -348,7 +348,7 @@ namespace AreaSelection.Forms
                 }
                 else
                 {
-                    SimpleDisableKey.Properties.Settings.Default.LastVersion = AdminCommands.versionMajorMinor;
+                    SimpleDisableKey.Properties.Settings.Default.LastVersion = SimpleDisableKey.Module.Version;
                     SimpleDisableKey.Properties.Settings.Default.LanguagesDownloaded += LANGUAGE + "|";
                 }
             }
@@ -365,7 +365,7 @@ namespace AreaSelection.Forms
                 }
                 catch (Exception ex)
                 {
-                    AdminCommands.Error_ShowExceptionMessageBox(ex);
+                    SimpleDisableKey.Module.ShowError(ex);
                 }
             }                    
         }

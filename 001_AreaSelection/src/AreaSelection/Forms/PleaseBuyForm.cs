@@ -32,7 +32,7 @@ namespace AreaSelection.Forms {
       /// </summary>
       private void buyButton_Click(object sender, EventArgs e)
       {
-         Process process = Process.Start(AdminCommands.B);
+         Process process = Process.Start(SimpleDisableKey.Module.BuyURL);
       }
 
       /// <summary>
@@ -44,11 +44,11 @@ namespace AreaSelection.Forms {
          // Translations
          if (TrialMode)
          {
-            this.messageLabel.Text = Localizer.Q("The Trial version allows you to only lock 1 key.\n\nPlease buy the application to lock unlimited number of keys and unlimited functionality.\n");
+            this.messageLabel.Text = SimpleDisableKey.TranslateHelper.Translate("The Trial version allows you to only lock 1 key.\n\nPlease buy the application to lock unlimited number of keys and unlimited functionality.\n");
          }
          else 
          {
-            this.messageLabel.Text = Localizer.Q("Please buy the application to enable this feature and unlimited functionality.\n");
+            this.messageLabel.Text = SimpleDisableKey.TranslateHelper.Translate("Please buy the application to enable this feature and unlimited functionality.\n");
          }
       }
 
