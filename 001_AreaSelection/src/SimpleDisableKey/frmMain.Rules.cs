@@ -36,6 +36,8 @@ namespace SimpleDisableKey
                     settingsFilepath = RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "SettingsFilepath");
                     if (settingsFilepath == string.Empty)
                         settingsFilepath = Path.Combine(Module.AppDataDirectory, "dtv3.xml");
+                    // The folder is made here, so that the first save of the rules has a place.
+                    Directory.CreateDirectory(Path.GetDirectoryName(settingsFilepath));
                 }
                 return settingsFilepath;
             }

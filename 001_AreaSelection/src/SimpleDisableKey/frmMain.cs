@@ -323,8 +323,7 @@ namespace SimpleDisableKey
 					dt.Rows.Remove(removeRows[j]);
 				}
 				dataGridView.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
-
-
+				SAVEDATASET();
 			}
 			finally
 			{
@@ -905,7 +904,7 @@ namespace SimpleDisableKey
                     HotkeyKeyCode = -3;
                 }
 
-				frmDisableWhen frm = new frmDisableWhen();
+				frmDisableWhen frm = new frmDisableWhen(HotkeyKeyCode == -2);
 
 				if (frm.ShowDialog() == DialogResult.OK) 
 				{
@@ -984,7 +983,11 @@ namespace SimpleDisableKey
                         // the offsets on every apply.
                         dr["fromtimeperioddate"] = DateTime.Now.ToString();
                         dr["totimeperioddate"] = DateTime.Now.ToString();
-                        if (frm.MouseDisableSettings == null)
+                        if (keyCode == -2)
+                        {
+                            dr["mouse"] = MouseRuleSettings.ToString();
+                        }
+                        else if (frm.MouseDisableSettings == null)
                         {
                             dr["mouse"] = "";
                         }
