@@ -250,6 +250,28 @@ namespace SimpleDisableKey
         }
         #endregion
 
+        #region RegistryFunctions of another user
+        /// <summary>
+        /// Reads a value of the program's key in the registry of the user with that SID (under
+        /// HKEY_USERS), as the service does for the session's user. Empty when the value, the key or
+        /// access is missing.
+        /// </summary>
+        public static string GetKeyValueWithSid(string sid, string AppRegKey, string keystr)
+        {
+            try
+            {
+                using (RegistryKey mykey = Registry.Users.OpenSubKey(sid + "\\Software\\belbenex Software\\" + AppRegKey))
+                {
+                    return mykey == null ? "" : mykey.GetValue(keystr, "").ToString();
+                }
+            }
+            catch
+            {
+                return string.Empty;
+            }
+        }
+        #endregion
+
         #region CAD - Taskmgr Registry functions
         /// <summary>
         /// Security identifier of the user running this process. It is passed to the admin actions
