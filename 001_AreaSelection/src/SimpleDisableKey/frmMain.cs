@@ -513,6 +513,7 @@ namespace SimpleDisableKey
             // settings.
             ServiceControl.ReStartService();
 
+            KeysAreDisabled = true;
             bool bRetMouse = InterceptMouse.DisableMouse();
         }
 

@@ -15,6 +15,19 @@ namespace SimpleDisableKey.Properties
             get { return defaultInstance; }
         }
 
+        /// <summary>
+        /// Every value is set again before saving: Mono's settings provider writes a value that
+        /// was not changed as empty, which would replace its default on the next start.
+        /// </summary>
+        public override void Save()
+        {
+            foreach (SettingsProperty property in Properties)
+            {
+                this[property.Name] = this[property.Name];
+            }
+            base.Save();
+        }
+
         [UserScopedSetting, DefaultSettingValue("100")]
         public int fLeft { get { return (int)this["fLeft"]; } set { this["fLeft"] = value; } }
 
