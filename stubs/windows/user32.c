@@ -8,7 +8,7 @@
  *     mouse <message> <x> <y> [n] a mouse message (0x201 or 513 is a left button down); n is the
  *                                 X button (1 or 2) for the X button messages
  *     foreground <pid>            the window of that process comes to the foreground
- * Each event is handed to the hooks, newest first, as Windows does; a hook that answers nonzero
+ * Input that the program injects with SendInput takes the same way. Each event is handed to the hooks, newest first, as Windows does; a hook that answers nonzero
  * blocks it, and so does a registered hotkey that the key completes. The outcome of each event
  * ("blocked" or "passed") is written as a line to the file named by WINSTUB_OUTPUT, or to stderr.
  */
@@ -137,6 +137,15 @@ static void handle_line(char *line)
     pthread_mutex_unlock(&lock);
 }
 
+/* Each line is handled on a thread of its own that ends with it: a thread that has called into
+ * the program's runtime stays known to it until it ends, and would keep the process alive. */
+static void *handle_line_thread(void *line)
+{
+    handle_line(line);
+    free(line);
+    return NULL;
+}
+
 /* Reads the device input as it comes: a file is followed as it grows, and a FIFO is opened
  * again for each writer. */
 static void *read_input(void *unused)
@@ -148,7 +157,10 @@ static void *read_input(void *unused)
         FILE *in = fopen(path, "r");
         if (!in) { sleep(1); continue; }
         for (;;) {
-            if (fgets(line, sizeof line, in)) handle_line(line);
+            if (fgets(line, sizeof line, in)) {
+                pthread_t worker;
+                if (pthread_create(&worker, NULL, handle_line_thread, strdup(line)) == 0) pthread_join(worker, NULL);
+            }
             else { clearerr(in); usleep(50000); }
         }
     }
@@ -311,6 +323,49 @@ int LockWindowUpdate(intptr_t hwnd)
 {
     (void)hwnd;
     return 1;
+}
+
+typedef struct {
+    uint32_t type;
+    union {
+        struct { int32_t dx, dy; uint32_t data, flags, time; intptr_t extra; } mi;
+        struct { uint16_t vk, scan; uint32_t flags, time; intptr_t extra; } ki;
+    } u;
+} INPUT;
+
+/* Injected input goes through the hooks as device input does, and its outcome is reported the
+ * same way. Mouse coordinates are on the stand-in's 1280 by 1024 screen. */
+uint32_t SendInput(uint32_t count, INPUT *inputs, int size)
+{
+    static const struct { uint32_t flag; int message; } buttons[] = {
+        { 0x0002, 0x201 }, { 0x0004, 0x202 }, { 0x0008, 0x204 }, { 0x0010, 0x205 }, { 0x0020, 0x207 },
+        { 0x0040, 0x208 }, { 0x0080, 0x20B }, { 0x0100, 0x20C }, { 0x0800, 0x20A }, { 0x1000, 0x20E } };
+    char line[64];
+    if (size != (int)sizeof(INPUT)) return 0;
+    pthread_mutex_lock(&lock);
+    for (uint32_t i = 0; i < count; i++) {
+        if (inputs[i].type == 1) {
+            int down = !(inputs[i].u.ki.flags & 2);
+            snprintf(line, sizeof line, "key %d %s", inputs[i].u.ki.vk, down ? "down" : "up");
+            report(line, key_event(inputs[i].u.ki.vk, down));
+        } else if (inputs[i].type == 0) {
+            uint32_t flags = inputs[i].u.mi.flags;
+            int x = cursor_x, y = cursor_y;
+            if (flags & 0x8000) { x = inputs[i].u.mi.dx * 1280 / 65536; y = inputs[i].u.mi.dy * 1024 / 65536; }
+            else if (flags & 0x0001) { x += inputs[i].u.mi.dx; y += inputs[i].u.mi.dy; }
+            if (flags & 0x0001) {
+                snprintf(line, sizeof line, "mouse 512 %d %d", x, y);
+                report(line, mouse_event(0x200, x, y, 0));
+            }
+            for (unsigned b = 0; b < sizeof buttons / sizeof buttons[0]; b++) {
+                if (!(flags & buttons[b].flag)) continue;
+                snprintf(line, sizeof line, "mouse %d %d %d", buttons[b].message, x, y);
+                report(line, mouse_event(buttons[b].message, x, y, (buttons[b].message == 0x20B || buttons[b].message == 0x20C) ? (int)inputs[i].u.mi.data : 0));
+            }
+        }
+    }
+    pthread_mutex_unlock(&lock);
+    return count;
 }
 
 /* Messages reach only the windows of Mono's own toolkit, which it delivers itself: a message

@@ -10,6 +10,12 @@ namespace SimpleDisableKey
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                keyboardHook.Unhook();
+                if (mouseHook != null) mouseHook.Unhook();
+                CurrentApplicationFilenameRetriever.Stop();
+            }
             base.Dispose(disposing);
         }
 

@@ -64,6 +64,7 @@ namespace SimpleDisableKey
         public bool RegisteredHotKeyStart = false;
         public bool timSetHookEnabled = false;
         public bool LogBlockedEvents = false;
+        private bool loaded = false;
 
         public int HotkeyKeyCode = -1;
         public bool DidSelectedKeyRanges = false;
@@ -165,6 +166,7 @@ namespace SimpleDisableKey
 
         private void frmMain_Load(object sender, EventArgs e)
         {
+            loaded = true;
             Text = Module.ApplicationTitle;
             dataGridView.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
             if (StartedHidden)
@@ -196,11 +198,12 @@ namespace SimpleDisableKey
         }
 
         /// <summary>
-        /// Runs the function on the window's thread when the event arrives on another one.
+        /// Runs the function on the window's thread when the event arrives on another one. Only a
+        /// window that has loaded has a message loop to run it; the console mode has none.
         /// </summary>
         public bool OnUiThread(Func<bool> function)
         {
-            if (IsHandleCreated && InvokeRequired)
+            if (loaded && InvokeRequired)
                 return (bool)Invoke(function);
             return function();
         }
@@ -323,7 +326,8 @@ namespace SimpleDisableKey
             bool ctrl = (bool)row["ctrl"], alt = (bool)row["alt"], altgr = (bool)row["altgr"];
             bool shift = (bool)row["shift"], win = (bool)row["win"], apps = (bool)row["apps"];
             if (keycode == -2) return false;
-            if (keycode == -1)
+            bool hasKeyRanges = keycode == -3 || (row["haskeyranges"] != DBNull.Value && (bool)row["haskeyranges"]);
+            if (keycode == -1 && !hasKeyRanges)
             {
                 // A modifiers-only rule blocks its modifier keys, and any key, while all of its
                 // modifiers are held.
@@ -333,8 +337,9 @@ namespace SimpleDisableKey
             }
             else
             {
-                if (keycode == -3)
+                if (hasKeyRanges)
                 {
+                    // Key ranges: the include list (all keys when empty) less the exclude list.
                     if (!InKeyRange(row["strincludekeyranges"].ToString(), vk, true) || InKeyRange(row["strexcludekeyranges"].ToString(), vk, false))
                         return false;
                 }
