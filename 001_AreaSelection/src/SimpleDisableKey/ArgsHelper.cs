@@ -31,7 +31,7 @@ namespace SimpleDisableKey
                         Module.args = args;
                     }
                 }
-                else
+                // The switches, from the command line or from the temporary file, are read here.
                 {
                 Module.IsCommandLine = true;
                 frmMain.Instance = new frmMain(true);

@@ -52,8 +52,7 @@ namespace SimpleDisableKey
         /// </summary>
         public static void DisplayContextMenu()
         {
-            frmMain frm = ArgsHelper.IsHidden ? new frmMain(true) : new frmMain();
-            frm.DisableOnLoad = ArgsHelper.IsHidden;
+            new frmMain(ArgsHelper.IsHidden);
             Application.Run(frmMain.Instance);
         }
     }

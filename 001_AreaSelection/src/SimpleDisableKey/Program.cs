@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.Diagnostics;
 using System.Threading;
+using System.Linq;
 
 using System.Runtime.InteropServices;
 using System.Data;
@@ -217,7 +218,7 @@ namespace SimpleDisableKey
         /// </summary>
         private static void EnableAll()
         {
-            Process[] procs = Process.GetProcessesByName("SimpleDisableKey");
+            Process[] procs = Process.GetProcessesByName("SimpleDisableKey").OrderBy(p => p.Id == Process.GetCurrentProcess().Id).ToArray();
 
             for (int i = 0; i < procs.Length; i++)
             {

@@ -171,7 +171,8 @@ namespace SimpleDisableKey
             dataGridView.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
             if (StartedHidden)
                 BeginInvoke(new MethodInvoker(Hide));
-            if (DisableOnLoad)
+            // The hidden starts and /redisable apply the saved rules as the window loads.
+            if (DisableOnLoad || StartedHidden)
                 ApplyRules();
             UpdateStatus(false);
         }
