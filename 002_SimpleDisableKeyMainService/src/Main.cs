@@ -49,7 +49,7 @@ namespace SimpleDisableKeyMainService
             return "NO OWNER";
         }
 
-        private string PreviousIncludedUsers = "";
+        private string PreviousIncludedUsers = null;
         private string PreviousExcludedUsers = "";
         private bool PreviousShouldRun = false;
 
