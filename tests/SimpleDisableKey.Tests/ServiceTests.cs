@@ -8,17 +8,18 @@ using Xunit;
 namespace SimpleDisableKey.Tests
 {
     /// <summary>
-    /// The service answering the program's elevated requests, and its choice of users. Both use
-    /// the program's key in the machine's registry; the values are put back afterwards.
+    /// The program's key in the machine's registry for a test, put back afterwards; Start runs the
+    /// service in this process, answering requests in a folder of the test's own.
     /// </summary>
-    [Collection("MainWindow")]
-    public class ServiceTests : IDisposable
+    public class MachineSettings : IDisposable
     {
         const string Key = @"Software\belbenex Software\Simple Disable Key";
         static readonly string[] Names = { "CommonAppData", "InstallationDirectory", "Included Users", "Excluded Users", "ServiceRunID" };
         private readonly object[] saved = new object[Names.Length];
+        private SimpleDisableKeyMainService.Main service;
+        public string Commands;
 
-        public ServiceTests()
+        public MachineSettings()
         {
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(Key))
                 for (int i = 0; i < Names.Length; i++) saved[i] = key.GetValue(Names[i]);
@@ -26,48 +27,53 @@ namespace SimpleDisableKey.Tests
 
         public void Dispose()
         {
+            if (service != null) service.timCheckRunning.Enabled = false;
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(Key))
                 for (int i = 0; i < Names.Length; i++)
                     if (saved[i] == null) key.DeleteValue(Names[i], false); else key.SetValue(Names[i], saved[i]);
         }
 
-        static void Set(string name, string value)
+        public void Set(string name, string value)
         {
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(Key)) key.SetValue(name, value);
         }
 
-        static string Program()
+        public void Start()
         {
-            string here = Path.GetDirectoryName(typeof(ServiceTests).Assembly.Location);
-            return Path.GetFullPath(Path.Combine(here, "../../../../../001_AreaSelection/bin/Debug/net48"));
+            string here = Path.GetDirectoryName(typeof(MachineSettings).Assembly.Location);
+            Commands = TestFiles.Path("commands-" + Guid.NewGuid().ToString("N"));
+            Set("CommonAppData", Commands);
+            Set("InstallationDirectory", Path.GetFullPath(Path.Combine(here, "../../../../../001_AreaSelection/bin/Debug/net48")));
+            service = new SimpleDisableKeyMainService.Main();
+            typeof(SimpleDisableKeyMainService.Main).GetMethod("OnStart", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(service, new object[] { new string[0] });
+        }
+    }
+
+    [Collection("MainWindow")]
+    public class ServiceTests : IDisposable
+    {
+        private readonly MachineSettings settings = new MachineSettings();
+
+        public void Dispose()
+        {
+            settings.Dispose();
         }
 
         [Fact]
         public void ProgramsElevatedRequestsAreAnsweredByTheService()
         {
-            string commands = TestFiles.Path("commands");
-            Set("CommonAppData", commands);
-            Set("InstallationDirectory", Program());
-            var service = new SimpleDisableKeyMainService.Main();
-            typeof(SimpleDisableKeyMainService.Main).GetMethod("OnStart", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(service, new object[] { new string[0] });
-            try
-            {
-                Assert.True(Module.RunAdminAction("-regkeymultilm \"Simple Disable Key\" \"Included Users\" \"HOST\\\\bob|||\" \"Excluded Users\" \"RegExp:guest.*|||\""));
-                Assert.Equal("HOST\\bob|||", RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "Included Users"));
-                Assert.Equal("RegExp:guest.*|||", RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "Excluded Users"));
-                Assert.False(Module.RunAdminAction("-installservicegeneric \"x.exe\" \"Some Service\""));
-                Assert.Empty(Directory.GetFiles(commands));
-            }
-            finally
-            {
-                service.timCheckRunning.Enabled = false;
-            }
+            settings.Start();
+            Assert.True(Module.RunAdminAction("-regkeymultilm \"Simple Disable Key\" \"Included Users\" \"HOST\\\\bob|||\" \"Excluded Users\" \"RegExp:guest.*|||\""));
+            Assert.Equal("HOST\\bob|||", RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "Included Users"));
+            Assert.Equal("RegExp:guest.*|||", RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "Excluded Users"));
+            Assert.False(Module.RunAdminAction("-installservicegeneric \"x.exe\" \"Some Service\""));
+            Assert.Empty(Directory.GetFiles(settings.Commands));
         }
 
-        static bool ShouldRun(string included, string excluded, string user)
+        private bool ShouldRun(string included, string excluded, string user)
         {
-            Set("Included Users", included);
-            Set("Excluded Users", excluded);
+            settings.Set("Included Users", included);
+            settings.Set("Excluded Users", excluded);
             var service = new SimpleDisableKeyMainService.Main();
             return (bool)typeof(SimpleDisableKeyMainService.Main).GetMethod("UserShouldRunApplication", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(service, new object[] { user });
         }
