@@ -9,7 +9,7 @@ namespace SimpleDisableKey
     /// The low-level mouse hook. Each mouse event is handed to MouseEvaluator, and an event that
     /// a mouse rule matches is blocked.
     /// </summary>
-    public class MouseHook
+    public class MouseHook : LowLevelHook
     {
         public enum MouseMessages
         {
@@ -41,56 +41,35 @@ namespace SimpleDisableKey
             public IntPtr dwExtraInfo;
         }
 
-        private IntPtr hookId = IntPtr.Zero;
-        private readonly NativeHooks.LowLevelProc proc;
         private readonly MouseEvaluator evaluator;
         private MouseMessages lastDown;
         private uint lastDownTime;
 
-        public MouseHook(MouseEvaluator mouseEvaluator)
+        public MouseHook(MouseEvaluator mouseEvaluator) : base(NativeHooks.WH_MOUSE_LL)
         {
             evaluator = mouseEvaluator;
-            proc = HookCallback;
         }
 
-        public bool Hook()
+        protected override bool Blocks(IntPtr wParam, IntPtr lParam)
         {
-            if (hookId == IntPtr.Zero)
-                hookId = NativeHooks.SetWindowsHookEx(NativeHooks.WH_MOUSE_LL, proc, Marshal.GetHINSTANCE(typeof(MouseHook).Module), 0);
-            return hookId != IntPtr.Zero;
-        }
-
-        public void Unhook()
-        {
-            if (hookId != IntPtr.Zero) NativeHooks.UnhookWindowsHookEx(hookId);
-            hookId = IntPtr.Zero;
-        }
-
-        private IntPtr HookCallback(int nCode, IntPtr wParam, IntPtr lParam)
-        {
-            if (nCode >= 0)
+            var info = (MSLLHOOKSTRUCT)Marshal.PtrToStructure(lParam, typeof(MSLLHOOKSTRUCT));
+            var msg = (MouseMessages)wParam.ToInt32();
+            // For the X buttons the high word of mouseData says which one: 1 is X1, 2 is X2.
+            int xButton = (int)(info.mouseData >> 16);
+            // A low-level hook sees no double-click messages, so a second press of the same
+            // button within the system's double-click time counts as one.
+            bool doubleClick = false;
+            if (msg == MouseMessages.WM_LBUTTONDOWN || msg == MouseMessages.WM_RBUTTONDOWN || msg == MouseMessages.WM_MBUTTONDOWN || msg == MouseMessages.WM_XBUTTONDOWN)
             {
-                var info = (MSLLHOOKSTRUCT)Marshal.PtrToStructure(lParam, typeof(MSLLHOOKSTRUCT));
-                var msg = (MouseMessages)wParam.ToInt32();
-                // For the X buttons the high word of mouseData says which one: 1 is X1, 2 is X2.
-                int xButton = (int)(info.mouseData >> 16);
-                // A low-level hook sees no double-click messages, so a second press of the same
-                // button within the system's double-click time counts as one.
-                bool doubleClick = false;
-                if (msg == MouseMessages.WM_LBUTTONDOWN || msg == MouseMessages.WM_RBUTTONDOWN || msg == MouseMessages.WM_MBUTTONDOWN || msg == MouseMessages.WM_XBUTTONDOWN)
-                {
-                    doubleClick = msg == lastDown && info.time - lastDownTime <= (uint)SystemInformation.DoubleClickTime;
-                    lastDown = msg;
-                    lastDownTime = info.time;
-                }
-                try
-                {
-                    if (frmMain.Instance.OnUiThread(() => { frmMain.Instance.UpdateShouldDisable(); return evaluator.IsMouseHotButton(msg, info.x, info.y, xButton == 1, xButton == 2, doubleClick); }))
-                        return (IntPtr)1;
-                }
-                catch { }
+                doubleClick = msg == lastDown && info.time - lastDownTime <= (uint)SystemInformation.DoubleClickTime;
+                lastDown = msg;
+                lastDownTime = info.time;
             }
-            return NativeHooks.CallNextHookEx(hookId, nCode, wParam, lParam);
+            return frmMain.Instance.OnUiThread(() =>
+            {
+                frmMain.Instance.UpdateShouldDisable();
+                return evaluator.IsMouseHotButton(msg, info.x, info.y, xButton == 1, xButton == 2, doubleClick);
+            });
         }
     }
 }

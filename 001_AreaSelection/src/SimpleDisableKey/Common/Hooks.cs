@@ -58,24 +58,44 @@ namespace Common
     /// The low-level keyboard hook. Each key event is handed to the handler, and an event the
     /// handler answers true for is blocked.
     /// </summary>
-    public class KeyboardHook
+    public class KeyboardHook : LowLevelHook
     {
-        private IntPtr hookId = IntPtr.Zero;
-        private readonly NativeHooks.LowLevelProc proc;
         private readonly Func<int, bool, bool> handler;
 
-        public KeyboardHook(Func<int, bool, bool> shouldBlock)
+        public KeyboardHook(Func<int, bool, bool> shouldBlock) : base(NativeHooks.WH_KEYBOARD_LL)
         {
             handler = shouldBlock;
-            proc = HookCallback;
         }
 
-        public bool IsHooked { get { return hookId != IntPtr.Zero; } }
+        protected override bool Blocks(IntPtr wParam, IntPtr lParam)
+        {
+            var info = (KBDLLHOOKSTRUCT)Marshal.PtrToStructure(lParam, typeof(KBDLLHOOKSTRUCT));
+            int msg = wParam.ToInt32();
+            bool down = msg == NativeHooks.WM_KEYDOWN || msg == NativeHooks.WM_SYSKEYDOWN;
+            return frmMain.Instance.OnUiThread(() => handler(info.vkCode, down));
+        }
+    }
+
+    /// <summary>
+    /// A low-level hook of one kind (keyboard or mouse): an event that Blocks answers true for
+    /// is blocked, the others go on to the next hook.
+    /// </summary>
+    public abstract class LowLevelHook
+    {
+        private IntPtr hookId = IntPtr.Zero;
+        private readonly int kind;
+        private readonly NativeHooks.LowLevelProc proc;
+
+        protected LowLevelHook(int hookKind)
+        {
+            kind = hookKind;
+            proc = HookCallback;
+        }
 
         public bool Hook()
         {
             if (hookId == IntPtr.Zero)
-                hookId = NativeHooks.SetWindowsHookEx(NativeHooks.WH_KEYBOARD_LL, proc, Marshal.GetHINSTANCE(typeof(KeyboardHook).Module), 0);
+                hookId = NativeHooks.SetWindowsHookEx(kind, proc, Marshal.GetHINSTANCE(typeof(LowLevelHook).Module), 0);
             return hookId != IntPtr.Zero;
         }
 
@@ -85,19 +105,15 @@ namespace Common
             hookId = IntPtr.Zero;
         }
 
+        protected abstract bool Blocks(IntPtr wParam, IntPtr lParam);
+
         private IntPtr HookCallback(int nCode, IntPtr wParam, IntPtr lParam)
         {
-            if (nCode >= 0)
+            try
             {
-                var info = (KBDLLHOOKSTRUCT)Marshal.PtrToStructure(lParam, typeof(KBDLLHOOKSTRUCT));
-                int msg = wParam.ToInt32();
-                bool down = msg == NativeHooks.WM_KEYDOWN || msg == NativeHooks.WM_SYSKEYDOWN;
-                try
-                {
-                    if (frmMain.Instance.OnUiThread(() => handler(info.vkCode, down))) return (IntPtr)1;
-                }
-                catch { }
+                if (nCode >= 0 && Blocks(wParam, lParam)) return (IntPtr)1;
             }
+            catch { }
             return NativeHooks.CallNextHookEx(hookId, nCode, wParam, lParam);
         }
     }
