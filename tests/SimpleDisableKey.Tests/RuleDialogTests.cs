@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.IO;
-using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using SimpleDisableKey;
 using Xunit;
@@ -10,8 +8,7 @@ using Xunit;
 namespace SimpleDisableKey.Tests
 {
     /// <summary>
-    /// Adding rules from the main window and its dialogs. A dialog is answered from a timer that
-    /// ticks inside its modal loop, as a person would fill it in.
+    /// Adding rules from the main window and its dialogs, filled in as a person would.
     /// </summary>
     [Collection("MainWindow")]
     public class RuleDialogTests : IDisposable
@@ -38,47 +35,19 @@ namespace SimpleDisableKey.Tests
             form.Dispose();
         }
 
-        static object Field(object target, string name)
-        {
-            return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
-        }
-
-        static void Call(object target, string method)
-        {
-            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { null, EventArgs.Empty });
-        }
-
-        /// <summary>
-        /// Answers the next dialog of type T with the action, once it is open.
-        /// </summary>
-        static Timer Answering<T>(Action<T> fill) where T : Form
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
-                if (dialog == null) return;
-                timer.Stop();
-                fill(dialog);
-                if (dialog.Visible && dialog.DialogResult == DialogResult.None) dialog.Close();
-            };
-            timer.Start();
-            return timer;
-        }
-
         [Fact]
         public void KeyRuleIsAddedWithItsModeAndSaved()
         {
             form.tbHotkey.Text = "F1";
             form.HotkeyKeyCode = 112;
             form.chkCtrl.Checked = true;
-            Answering<frmDisableWhen>(dialog =>
+            Screens.Answering<frmDisableWhen>(dialog =>
             {
                 dialog.rdProgram.Checked = true;
                 dialog.txtProgramName.Text = "Notepad.exe";
-                Call(dialog, "btnOK_Click");
+                Screens.Call(dialog, "btnOK_Click");
             });
-            Call(form, "btnDisableWhen_Click");
+            Screens.Call(form, "btnDisableWhen_Click");
 
             DataRow row = form.dt.Rows[0];
             Assert.Equal(112, row["keycode"]);
@@ -93,7 +62,7 @@ namespace SimpleDisableKey.Tests
         [Fact]
         public void NoKeyAndNoModifierAddsNothing()
         {
-            Call(form, "btnDisableWhen_Click");
+            Screens.Call(form, "btnDisableWhen_Click");
             Assert.Equal(0, form.dt.Rows.Count);
         }
 
@@ -102,13 +71,13 @@ namespace SimpleDisableKey.Tests
         {
             var dialog = new frmDisableWhen();
             dialog.rdTimePeriod.Checked = true;
-            Call(dialog, "btnOK_Click");
+            Screens.Call(dialog, "btnOK_Click");
             Assert.Contains("The From Time Period and To Time Perioid Values are equal !", output.ToString());
             Assert.Equal(DialogResult.None, dialog.DialogResult);
 
             dialog.nudFromHours.Value = 2;
             dialog.nudToHours.Value = 1;
-            Call(dialog, "btnOK_Click");
+            Screens.Call(dialog, "btnOK_Click");
             Assert.Contains("The From Time Period is greater than the To Time Period !", output.ToString());
             Assert.Equal(DialogResult.None, dialog.DialogResult);
         }
@@ -116,16 +85,16 @@ namespace SimpleDisableKey.Tests
         [Fact]
         public void MouseRuleIsAddedWithItsSettingsAndReadBack()
         {
-            Answering<frmDisableMouse>(mouse =>
+            Screens.Answering<frmDisableMouse>(mouse =>
             {
-                ((CheckBox)Field(mouse, "chkLeft")).Checked = true;
+                Screens.Field<CheckBox>(mouse, "chkLeft").Checked = true;
                 mouse.chkPos1.Checked = true;
                 mouse.nudX1.Value = 10;
                 mouse.nudX1B.Value = 200;
-                Call(mouse, "btnOK_Click");
-                Answering<frmDisableWhen>(when => Call(when, "btnOK_Click"));
+                Screens.Call(mouse, "btnOK_Click");
+                Screens.Answering<frmDisableWhen>(when => Screens.Call(when, "btnOK_Click"));
             });
-            Call(form, "btnDisableMouse_Click");
+            Screens.Call(form, "btnDisableMouse_Click");
 
             DataRow row = form.dt.Rows[0];
             Assert.Equal(-2, row["keycode"]);
@@ -145,7 +114,7 @@ namespace SimpleDisableKey.Tests
         public void MouseScreenWithNothingCheckedRefuses()
         {
             var mouse = new frmDisableMouse();
-            Call(mouse, "btnOK_Click");
+            Screens.Call(mouse, "btnOK_Click");
             Assert.Contains("Please specify at least one Mouse Button or Mouse Move to disable !", output.ToString());
             Assert.Equal(DialogResult.None, mouse.DialogResult);
         }

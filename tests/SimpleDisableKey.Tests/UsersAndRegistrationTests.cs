@@ -1,7 +1,7 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using SimpleDisableKey;
 using Xunit;
 
@@ -27,29 +27,19 @@ namespace SimpleDisableKey.Tests
             settings.Dispose();
         }
 
-        static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-        }
-
-        static void Call(object target, string method)
-        {
-            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { null, EventArgs.Empty });
-        }
-
         [Fact]
         public void UsersAreSavedAsTheServiceReadsThem()
         {
             settings.Start();
             var users = new frmDisableUsers();
-            Field<CheckBox>(users, "chkAllUsers").Checked = false;
-            Field<TextBox>(users, "txtAddInclude").Text = "HOST\\bob";
-            Call(users, "btnAddInclude_Click");
-            Field<TextBox>(users, "txtAddIncludeRegExp").Text = "HOST.a.*";
-            Call(users, "btnAddRegExp_Click");
-            Field<TextBox>(users, "txtAddExclude").Text = "HOST\\ann";
-            Call(users, "btnAddExclude_Click");
-            Call(users, "btnOK_Click");
+            Screens.Field<CheckBox>(users, "chkAllUsers").Checked = false;
+            Screens.Field<TextBox>(users, "txtAddInclude").Text = "HOST\\bob";
+            Screens.Call(users, "btnAddInclude_Click");
+            Screens.Field<TextBox>(users, "txtAddIncludeRegExp").Text = "HOST.a.*";
+            Screens.Call(users, "btnAddRegExp_Click");
+            Screens.Field<TextBox>(users, "txtAddExclude").Text = "HOST\\ann";
+            Screens.Call(users, "btnAddExclude_Click");
+            Screens.Call(users, "btnOK_Click");
 
             Assert.Equal(DialogResult.OK, users.DialogResult);
             Assert.Equal("HOST\\bob|||RegExp:HOST.a.*|||", RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "Included Users"));
@@ -60,23 +50,45 @@ namespace SimpleDisableKey.Tests
         public void EmptyNamesAndBadPatternsAreRefused()
         {
             var users = new frmDisableUsers();
-            Call(users, "btnAddInclude_Click");
+            Screens.Call(users, "btnAddInclude_Click");
             Assert.Contains("Please specify a Username in the format Domain\\Username !", output.ToString());
-            Field<TextBox>(users, "txtAddExcludeRegExp").Text = "(unclosed";
-            Call(users, "btnAddExcludeRegExp_Click");
+            Screens.Field<TextBox>(users, "txtAddExcludeRegExp").Text = "(unclosed";
+            Screens.Call(users, "btnAddExcludeRegExp_Click");
             Assert.Contains("Please specify a valid Regular Expression !", output.ToString());
-            Assert.Empty(Field<CheckedListBox>(users, "chklInclude").Items);
-            Assert.Empty(Field<CheckedListBox>(users, "chklExclude").Items);
+            Assert.Empty(Screens.Field<CheckedListBox>(users, "chklInclude").Items);
+            Assert.Empty(Screens.Field<CheckedListBox>(users, "chklExclude").Items);
         }
 
         [Fact]
         public void RegistrationAsksForBothCodesBeforeTrying()
         {
             var register = new frmRegisterOffline();
-            Call(register, "frmRegisterOffline_Load");
-            Assert.Matches("^[0-9A-F]{5}(-[0-9A-F]{5}){3}$", Field<TextBox>(register, "txtMachineCode").Text);
-            Call(register, "btnOK_Click");
+            Screens.Call(register, "frmRegisterOffline_Load");
+            Assert.Matches("^[0-9A-F]{5}(-[0-9A-F]{5}){3}$", Screens.Field<TextBox>(register, "txtMachineCode").Text);
+            Screens.Call(register, "btnOK_Click");
             Assert.Contains("Please speciffy Machine Registration Code and Serial Number !", output.ToString());
+        }
+
+        [Fact]
+        public void HookTimeoutNoticeIsShownWhenTheMainWindowRaisesTheTimeout()
+        {
+            using (RegistryKey desktop = Registry.CurrentUser.CreateSubKey("Control Panel\\Desktop"))
+                desktop.SetValue("LowLevelHooksTimeout", 200, RegistryValueKind.DWord);
+            RegistryHelper2.SetKeyValue("Simple Disable Key", "DoNotShowTimeOutValueRegistry", "");
+            frmMain.SettingsFilepath = TestFiles.Path("no-rules.xml");
+            bool shown = false;
+            Screens.Answering<frmMessageCheckbox>(notice => { shown = true; notice.Close(); });
+            new frmMain(false).Dispose();
+            Assert.True(shown);
+            using (RegistryKey desktop = Registry.CurrentUser.OpenSubKey("Control Panel\\Desktop"))
+                Assert.Equal("50000", desktop.GetValue("LowLevelHooksTimeout").ToString());
+
+            // Once raised, the timeout is left as it is and the notice is not shown again.
+            shown = false;
+            Timer answering = Screens.Answering<frmMessageCheckbox>(notice => { shown = true; notice.Close(); });
+            new frmMain(false).Dispose();
+            answering.Stop();
+            Assert.False(shown);
         }
     }
 }
