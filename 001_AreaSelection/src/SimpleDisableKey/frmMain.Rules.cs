@@ -115,11 +115,7 @@ namespace SimpleDisableKey
             InitializeComponent();
             LoadConfigTable();
             dataGridView.DataSource = dt;
-            for (int i = 0; i < dt.Rows.Count; i++)
-            {
-                hook.IsRegisteredDrk.Add(false);
-                hook.RegistereDrkdId.Add(-1);
-            }
+            ResetHotKeyLists();
             keyboardHook = new KeyboardHook(IsKeyBlocked);
             HookingProtector = new HookingProtector(this);
             SetLowLevelHookTimeOut();
@@ -173,18 +169,37 @@ namespace SimpleDisableKey
                 BeginInvoke(new MethodInvoker(Hide));
             // The hidden starts and /redisable apply the saved rules as the window loads.
             if (DisableOnLoad || StartedHidden)
+            {
                 ApplyRules();
+                timSetHookEnabled = true;
+            }
             UpdateStatus(false);
         }
 
         /// <summary>
-        /// Applies the rules as they are, as "Save and disable" does outside stealth mode.
+        /// Applies the rules as they are: "Save and disable" outside stealth mode, the hidden
+        /// starts and /redisable. The hotkey timer is stopped and hotkeys are unregistered before
+        /// the per-row registration lists are rebuilt; the timer must not walk the lists while
+        /// they change.
         /// </summary>
         public void ApplyRules()
         {
             timHotkey.Enabled = false;
-            UnregisterMyHotKeys(null, null);
             RegisteredHotKeyStart = false;
+            ResetHotKeyLists();
+            RegisteredHotKeyStart = true;
+            DisableKeys();
+            timHotkey.Enabled = true;
+        }
+
+        /// <summary>
+        /// IsRegisteredDrk and RegistereDrkdId are parallel to dt.Rows, with one entry per row at
+        /// the same index. Every hotkey is unregistered and every entry starts as unregistered,
+        /// with id -1.
+        /// </summary>
+        private void ResetHotKeyLists()
+        {
+            UnregisterMyHotKeys(null, null);
             hook.IsRegisteredDrk.Clear();
             hook.RegistereDrkdId.Clear();
             for (int i = 0; i < dt.Rows.Count; i++)
@@ -192,10 +207,6 @@ namespace SimpleDisableKey
                 hook.IsRegisteredDrk.Add(false);
                 hook.RegistereDrkdId.Add(-1);
             }
-            RegisteredHotKeyStart = true;
-            DisableKeys();
-            timHotkey.Enabled = true;
-            timSetHookEnabled = true;
         }
 
         /// <summary>
@@ -469,16 +480,7 @@ namespace SimpleDisableKey
             UpdateShouldDisable();
             if (!RegisteredHotKeyStart) return;
             if (hook.IsRegisteredDrk.Count != dt.Rows.Count)
-            {
-                UnregisterMyHotKeys(null, null);
-                hook.IsRegisteredDrk.Clear();
-                hook.RegistereDrkdId.Clear();
-                for (int i = 0; i < dt.Rows.Count; i++)
-                {
-                    hook.IsRegisteredDrk.Add(false);
-                    hook.RegistereDrkdId.Add(-1);
-                }
-            }
+                ResetHotKeyLists();
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 DataRow row = dt.Rows[i];

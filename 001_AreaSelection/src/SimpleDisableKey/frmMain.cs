@@ -782,26 +782,7 @@ namespace SimpleDisableKey
                         }
                     }
 
-                    // The hotkey timer is stopped and hotkeys are unregistered before the per-row
-                    // registration lists are rebuilt. The timer must not walk the lists while they
-                    // change.
-                    timHotkey.Enabled = false;
-                    UnregisterMyHotKeys(null, null);
-
-                    RegisteredHotKeyStart = false;
-                    hook.IsRegisteredDrk.Clear();
-                    hook.RegistereDrkdId.Clear();
-                    // IsRegisteredDrk and RegistereDrkdId are parallel to dt.Rows, with one entry
-                    // per row at the same index. Every entry starts as unregistered, with id -1.
-                    for (int i = 0; i < dt.Rows.Count; i++)
-                    {
-                        hook.IsRegisteredDrk.Add(false);
-                        hook.RegistereDrkdId.Add(-1);
-                    }
-                    RegisteredHotKeyStart = true;
-                    DisableKeys();
-
-                    timHotkey.Enabled = true;
+                    ApplyRules();
 
                     // This minimizes to a hidden state only outside stealth mode. In stealth mode
                     // the process has already exited above.
