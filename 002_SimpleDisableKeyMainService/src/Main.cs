@@ -5,6 +5,7 @@ using System.ServiceProcess;
 using System.Windows.Forms;
 using System.IO;
 using System.Management;
+using System.Text.RegularExpressions;
 
 namespace SimpleDisableKeyMainService
 {
@@ -29,12 +30,12 @@ namespace SimpleDisableKeyMainService
         public string GetProcessOwner(int processId)
         {
             string qry = "Select * From Win32_Process Where ProcessID = " + processId;
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(qry);
-            ManagementObjectCollection processList = searcher.Get();
-
             string[] argList;
 
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(qry))
+            using (ManagementObjectCollection processList = searcher.Get())
             foreach (ManagementObject result in processList)
+            using (result)
             {
                 argList = new string[] { string.Empty, string.Empty };
 
@@ -51,6 +52,7 @@ namespace SimpleDisableKeyMainService
 
         private string PreviousIncludedUsers = null;
         private string PreviousExcludedUsers = "";
+        private string PreviousUserName = null;
         private bool PreviousShouldRun = false;
 
         private bool UserShouldRunApplication(string username)
@@ -58,7 +60,7 @@ namespace SimpleDisableKeyMainService
             string includeusers = RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "Included Users");
             string excludeusers = RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "Excluded Users");
 
-            if ((includeusers == PreviousIncludedUsers) && (excludeusers == PreviousExcludedUsers))
+            if ((includeusers == PreviousIncludedUsers) && (excludeusers == PreviousExcludedUsers) && (username == PreviousUserName))
             {
                 return PreviousShouldRun;
             }
@@ -127,24 +129,30 @@ namespace SimpleDisableKeyMainService
 
             PreviousIncludedUsers = includeusers;
             PreviousExcludedUsers = excludeusers;
+            PreviousUserName = username;
             PreviousShouldRun = res;
 
             return res;
         }
 
         private bool InCheckRunning = false;
+        private readonly object CheckRunningLock = new object();
 
         private void timCheckRunning_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
-            if (InCheckRunning)
+            // The timer's ticks run on pool threads, so the flag is tested and set under a lock:
+            // only one tick at a time handles the command files.
+            lock (CheckRunningLock)
             {
-                return;
+                if (InCheckRunning)
+                {
+                    return;
+                }
+                InCheckRunning = true;
             }
 
             try
             {
-                InCheckRunning = true;
-
                 string commondir = RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "CommonAppData");
 
                 if (!Directory.Exists(commondir))
@@ -181,12 +189,21 @@ namespace SimpleDisableKeyMainService
                     {
                         try
                         {
+                            string instdir = RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "InstallationDirectory");
+                            string request = File.ReadAllText(files[i]);
+
+                            // Any user can write to this folder, so only the requests the program
+                            // sends are run under the service's account; any other is refused.
+                            if (!IsProgramRequest(request, instdir))
+                            {
+                                File.WriteAllText(files[i] + ".res", false.ToString());
+                                continue;
+                            }
+
                             System.Diagnostics.Process p = new System.Diagnostics.Process();
 
-                            string instdir = RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "InstallationDirectory");
-
                             p.StartInfo.FileName = instdir + "\\belbenexAdminActions.exe";
-                            p.StartInfo.Arguments = File.ReadAllText(files[i]);
+                            p.StartInfo.Arguments = request;
 
                             p.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
                             p.Start();
@@ -197,7 +214,10 @@ namespace SimpleDisableKeyMainService
                                 Application.DoEvents();
                             }
 
-                            if (p.ExitCode != 0)
+                            // The process is released once its exit code is read.
+                            int exitCode = p.ExitCode;
+                            p.Dispose();
+                            if (exitCode != 0)
                             {
                                 File.WriteAllText(files[i] + ".res", false.ToString());
                             }
@@ -282,6 +302,32 @@ namespace SimpleDisableKeyMainService
             {
                 InCheckRunning = false;
             }
+        }
+
+        /// <summary>
+        /// The requests that the program sends through Module.RunAdminAction, each operand in
+        /// double quotes (a quote inside one escaped with a backslash): the edge swipe, Ctrl+Alt+Del
+        /// and task manager policies, the users the service covers, and the logon screen service
+        /// of this installation.
+        /// </summary>
+        private static bool IsProgramRequest(string request, string instdir)
+        {
+            const string quoted = "\"(?:[^\"\\\\]|\\\\.)*\"";
+            string[] requests =
+            {
+                "-regedgeswipe \"True\"",
+                "-regctrlaltdel \"(True|False)\" \"S-[0-9-]+\"",
+                "-disabletaskmgr " + quoted + " \"(True|False)\" \"S-[0-9-]+\"",
+                "-regkeymultilm \"Simple Disable Key\" \"Included Users\" " + quoted + " \"Excluded Users\" " + quoted,
+                "-installservicegeneric \"" + Regex.Escape(Path.Combine(instdir, "LogonScreenLauncher.exe")) + "\" \"Simple Disable Key Logon Screen Service\"",
+                "-uninstallservicegeneric \"Simple Disable Key Logon Screen Service\""
+            };
+            foreach (string pattern in requests)
+            {
+                if (Regex.IsMatch(request, "^" + pattern + "\\z"))
+                    return true;
+            }
+            return false;
         }
 
         public static void ShowMsg(string msg)

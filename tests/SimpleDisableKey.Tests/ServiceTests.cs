@@ -67,6 +67,9 @@ namespace SimpleDisableKey.Tests
             Assert.Equal("HOST\\bob|||", RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "Included Users"));
             Assert.Equal("RegExp:guest.*|||", RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "Excluded Users"));
             Assert.False(Module.RunAdminAction("-installservicegeneric \"x.exe\" \"Some Service\""));
+            // A request the program does not send is refused, and changes nothing.
+            Assert.False(Module.RunAdminAction("-regkeylm \"Simple Disable Key\" \"Included Users\" \"HOST\\\\eve|||\""));
+            Assert.Equal("HOST\\bob|||", RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "Included Users"));
             Assert.Empty(Directory.GetFiles(settings.Commands));
         }
 
@@ -74,7 +77,11 @@ namespace SimpleDisableKey.Tests
         {
             settings.Set("Included Users", included);
             settings.Set("Excluded Users", excluded);
-            var service = new SimpleDisableKeyMainService.Main();
+            return Ask(new SimpleDisableKeyMainService.Main(), user);
+        }
+
+        private static bool Ask(SimpleDisableKeyMainService.Main service, string user)
+        {
             return (bool)typeof(SimpleDisableKeyMainService.Main).GetMethod("UserShouldRunApplication", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(service, new object[] { user });
         }
 
@@ -90,6 +97,12 @@ namespace SimpleDisableKey.Tests
             Assert.False(ShouldRun("All Users|||", "HOST\\ann|||", "HOST\\ann"));
             Assert.False(ShouldRun("All Users|||", "RegExp:.*\\\\ann|||", "HOST\\ann"));
             Assert.True(ShouldRun("All Users|||", "RegExp:.*\\\\bob|||", "HOST\\ann"));
+
+            // With the same rules, one service answers for each user that logs on in turn.
+            var service = new SimpleDisableKeyMainService.Main();
+            Assert.False(ShouldRun("HOST\\bob|||", "", "HOST\\ann"));
+            Assert.False(Ask(service, "HOST\\ann"));
+            Assert.True(Ask(service, "HOST\\bob"));
         }
     }
 }
