@@ -100,10 +100,24 @@ namespace SimpleDisableKey.Tests
                 File.Copy(file, Path.Combine(folder, Path.GetFileName(file)), true);
             File.WriteAllText(Path.Combine(folder, "LogonApps.xml"), "<applications><application path=\"C:\\old.exe\" arguments=\"\" /></applications>");
 
-            var start = new ProcessStartInfo("mono", "SimpleDisableKey.exe -initapp") { WorkingDirectory = folder, UseShellExecute = false };
-            start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            using (Process p = Process.Start(start))
-                Assert.True(p.WaitForExit(60000));
+            // The settings file is written, so that its access rights can be set; one already
+            // there is put back afterwards.
+            string settings = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "SimpleDisableKey", "dtv3.xml");
+            string kept = settings + ".kept";
+            if (File.Exists(settings)) File.Move(settings, kept);
+            try
+            {
+                var start = new ProcessStartInfo("mono", "SimpleDisableKey.exe -initapp") { WorkingDirectory = folder, UseShellExecute = false };
+                start.EnvironmentVariables["MONO_IOMAP"] = "all";
+                using (Process p = Process.Start(start))
+                    Assert.True(p.WaitForExit(60000));
+                Assert.True(File.Exists(settings));
+            }
+            finally
+            {
+                File.Delete(settings);
+                if (File.Exists(kept)) File.Move(kept, settings);
+            }
 
             Assert.Equal("<applications><application path=\"" + Path.Combine(folder, "SimpleDisableKeyKeyDisabler.exe") + "\" arguments=\"\" /></applications>",
                 File.ReadAllText(Path.Combine(folder, "LogonApps.xml")));

@@ -60,6 +60,25 @@ namespace SimpleDisableKey.Tests
         }
 
         [Fact]
+        public void RulesThatCannotBeSavedAreReportedAndNotApplied()
+        {
+            frmMain.SettingsFilepath = TestFiles.Path("folder-" + Guid.NewGuid());
+            Directory.CreateDirectory(frmMain.SettingsFilepath);
+            using (var machine = new MachineSettings())
+            {
+                machine.Set("Included Users", "All Users|||");
+                form.tbHotkey.Text = "B";
+                form.HotkeyKeyCode = 66;
+                Screens.Answering<frmDisableWhen>(dialog => Screens.Call(dialog, "btnOK_Click"));
+                Screens.Call(form, "btnDisableWhen_Click");
+                Assert.Contains("Error:", output.ToString());
+
+                form.btnDisableKey_Click(null, EventArgs.Empty);
+                Assert.False(form.KeysAreDisabled);
+            }
+        }
+
+        [Fact]
         public void NoKeyAndNoModifierAddsNothing()
         {
             Screens.Call(form, "btnDisableWhen_Click");

@@ -56,14 +56,14 @@ namespace SimpleDisableKey
         public static List<string> GeneratedTemporaryFiles = new List<string>();
 
         /// <summary>
-        /// This cuts the title at the first "V&lt;digit&gt;." match. With Version "12.15" the title
-        /// has "V12." and never matches, so the whole title including the version is returned.
+        /// This cuts the title at the first "V&lt;digits&gt;." match. With Version "12.15" the
+        /// title has "V12.", so the bare name before it is returned.
         /// </summary>
         public static string ShortAppName
         {
             get
             {
-                Regex regEx = new Regex(@"V\d\.");
+                Regex regEx = new Regex(@"V\d+\.");
                 if (regEx.IsMatch(ShortApplicationTitle))
                 {
                     return ShortApplicationTitle.Substring(0, regEx.Match(ShortApplicationTitle).Index).Trim();
@@ -316,7 +316,10 @@ namespace SimpleDisableKey
 
                 }
 
-                if (p.ExitCode != 0)
+                // The process is released once its exit code is read.
+                int exitCode = p.ExitCode;
+                p.Dispose();
+                if (exitCode != 0)
                 {
                     return false;
                 }
@@ -484,6 +487,9 @@ namespace SimpleDisableKey
 
             decimal dec3 = value3;
             decimal result = dec3 / tens;
+            // The fraction takes the sign of the whole part, so "-1.5" gives -1 - 0.5.
+            if (strK2.Trim().StartsWith("-"))
+                result = -result;
             decimal dec2 = value2;
             decimal result2 = dec2 + result;
             if (isK2)

@@ -402,7 +402,7 @@ namespace SimpleDisableKey
 
         /// <summary>
         /// Loads or creates the settings DataTable in the common application data folder,
-        /// adds missing columns and stores the settings file path in the registry
+        /// adds missing columns, saves it and stores the settings file path in the registry
         /// </summary>
         private static void WriteSettingsTable()
         {
@@ -459,8 +459,10 @@ namespace SimpleDisableKey
                 dt.Columns.Add("totimeperioddate", Type.GetType("System.String"));
 
 
-            // The table is not saved in this method. Only the settings file path is written to
-            // HKLM, through the elevated helper, because writing to HKLM needs elevation.
+            // The table is saved, so that the file access step finds the file. The settings file
+            // path is written to HKLM through the elevated helper, because writing to HKLM needs
+            // elevation.
+            ds.WriteXml(commonAppData_dtfilepath);
             Module.RunAdminActionOld("-regkeylm \"Simple Disable Key\" " +
                             "\"SettingsFilepath\" \"" + commonAppData_dtfilepath + "\"");
         }

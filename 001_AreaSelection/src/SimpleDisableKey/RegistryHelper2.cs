@@ -22,8 +22,8 @@ namespace SimpleDisableKey
         {
             try
             {
-                // The Software key opened from here is never closed; only the vendor key and the
-                // application key are released in the finally blocks.
+                // The Software key, the vendor key and the application key are each released in
+                // the finally blocks.
                 RegistryKey SoftwareKey = Registry.CurrentUser;
                 SoftwareKey = SoftwareKey.OpenSubKey("Software", true);
 
@@ -58,6 +58,7 @@ namespace SimpleDisableKey
                 {
                     if (subKey != null)
                         subKey.Close();
+                    SoftwareKey.Close();
                 }
             }
             catch
@@ -112,6 +113,7 @@ namespace SimpleDisableKey
             {
                 if (subKey != null)
                     subKey.Close();
+                SoftwareKey.Close();
             }
             return true;
         }
@@ -157,6 +159,7 @@ namespace SimpleDisableKey
                 {
                     if (subKey != null)
                         subKey.Close();
+                    SoftwareKey.Close();
                 }
             }
             catch
@@ -200,6 +203,7 @@ namespace SimpleDisableKey
                 {
                     if (subKey != null)
                         subKey.Close();
+                    SoftwareKey.Close();
                 }
             }
             catch
@@ -245,6 +249,7 @@ namespace SimpleDisableKey
             {
                 if (subKey != null)
                     subKey.Close();
+                SoftwareKey.Close();
             }
             return true;
         }
@@ -282,9 +287,8 @@ namespace SimpleDisableKey
         {
             get
             {
-                System.Security.Principal.WindowsIdentity wid = null;
-                wid = System.Security.Principal.WindowsIdentity.GetCurrent();
-                return wid.User;
+                using (System.Security.Principal.WindowsIdentity wid = System.Security.Principal.WindowsIdentity.GetCurrent())
+                    return wid.User;
             }
         }
 
@@ -324,7 +328,7 @@ namespace SimpleDisableKey
             // Only disabling is handled. A call with enable set to true does nothing.
             if (!enable)
             {
-                // The policy key is opened read-only and is not closed here.
+                // The policy key is opened read-only and closed once its value is read.
                 RegistryKey policyKey = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Policies\\System");
                 bool mustDisable = false;
 
@@ -333,6 +337,7 @@ namespace SimpleDisableKey
                 else
                 {
                     string disableTaskMgr = policyKey.GetValue("DisableTaskMgr", "").ToString();
+                    policyKey.Close();
                     // Only a stored value of exactly "1" counts as already disabled. A missing
                     // value, "0" or any other text leads to another admin action call.
                     if (disableTaskMgr != "1")

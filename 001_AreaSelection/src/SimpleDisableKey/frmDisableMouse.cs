@@ -144,6 +144,7 @@ namespace SimpleDisableKey
 
 
                 }
+                NewFrm.Dispose();
             }
             finally
             {
@@ -161,8 +162,16 @@ namespace SimpleDisableKey
                 frmPreSelectArea NewFrm = new frmPreSelectArea();
                 if (NewFrm.ShowDialog() == DialogResult.OK)
                 {
-					// The second area is used exactly as the selection returns it. Unlike area 1,
-					// it is never shifted for window mode.
+					// In window mode the second area is shifted by the foreground window's
+					// top-left, as area 1 is.
+					if (rdApplicationWindowCoordinates.Checked)
+					{
+						IntPtr hWnd0 = WindowHelper.GetForegroundWindow();
+						WindowHelper.RECT handle;
+						bool handleFound = WindowHelper.GetWindowRect(hWnd0, out handle);
+						Properties.Settings.Default.fLeft -= handle.Left;
+						Properties.Settings.Default.fTop -= handle.Top;
+					}
 					chkPos3.Checked = true;
                     nudX3.Value = Math.Max(0, Properties.Settings.Default.fLeft);
                     nudX3B.Value = Math.Max(0, Properties.Settings.Default.fLeft + Properties.Settings.Default.fWidth);
@@ -170,6 +179,7 @@ namespace SimpleDisableKey
                     nudY4.Value = Math.Max(0, Properties.Settings.Default.fTop);
                     nudY4B.Value = Math.Max(0, Properties.Settings.Default.fTop + Properties.Settings.Default.fHeight);
                 }
+                NewFrm.Dispose();
             }
             finally
             {

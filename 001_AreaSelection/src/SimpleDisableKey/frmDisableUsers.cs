@@ -157,8 +157,9 @@ namespace SimpleDisableKey
         {
             try
             {
-                ManagementObjectSearcher query = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_UserAccount");
-                foreach (ManagementObject queryObj in query.Get())
+                using (ManagementObjectSearcher query = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_UserAccount"))
+                using (ManagementObjectCollection accounts = query.Get())
+                foreach (ManagementObject queryObj in accounts)
                 {
                     // Items are written as Domain\Name, the form users are asked to type and the
                     // one saved to the registry.

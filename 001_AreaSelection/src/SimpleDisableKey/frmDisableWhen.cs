@@ -485,8 +485,9 @@ namespace SimpleDisableKey
                 frmMain.Instance.Visible = true;
                 BringToFront();
                 Show();
-                // Only the executable reported by the picker is kept, whatever the dialog result.
-                txtProgramName.Text = frmFindWindow.SelectedApplicationExe;
+                // The executable reported by the picker is kept only when a window was picked.
+                if (dialogResult == DialogResult.OK)
+                    txtProgramName.Text = frmFindWindow.SelectedApplicationExe;
             }
             finally
             {

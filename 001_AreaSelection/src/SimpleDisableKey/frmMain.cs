@@ -349,6 +349,7 @@ namespace SimpleDisableKey
                     // counts as already set.
                     if (Convert.ToString(objectReg.GetValue("LowLevelHooksTimeout")) == 50000.ToString()) 
                     {
+                        objectReg.Close();
                         return false;
                     }
                     objectReg.SetValue("LowLevelHooksTimeout", 50000,Microsoft.Win32.RegistryValueKind.DWord);
@@ -419,17 +420,21 @@ namespace SimpleDisableKey
                         }
                         else
                         {
-                            hkey = hkey.OpenSubKey("EdgeUI");
+                            using (RegistryKey windowsKey = hkey)
+                                hkey = windowsKey.OpenSubKey("EdgeUI");
                             if (hkey == null)
                             {
                                 bDisableEdgeSwipe = true;
                             }
                             else
                             {
-                                Int32 value = (Int32)hkey.GetValue("AllowEdgeSwipe");
-                                if (value != 0)
+                                using (hkey)
                                 {
-                                    bDisableEdgeSwipe = true;
+                                    Int32 value = (Int32)hkey.GetValue("AllowEdgeSwipe");
+                                    if (value != 0)
+                                    {
+                                        bDisableEdgeSwipe = true;
+                                    }
                                 }
                             }
                         }
@@ -614,8 +619,14 @@ namespace SimpleDisableKey
                 }
 
 				// The rules and settings are saved before any restart. The stealth branch
-				// relaunches the program, and the new process reads only what is on disk.
-				SAVEDATASET();
+				// relaunches the program, and the new process reads only what is on disk, so
+				// nothing is applied when the rules could not be saved.
+				if (!SAVEDATASET())
+				{
+					Enabled = true;
+					Cursor = null;
+					return;
+				}
                 ApplyLoggingSettings();
                 SimpleDisableKey.Properties.Settings.Default.Save();
 
@@ -654,17 +665,21 @@ namespace SimpleDisableKey
                             }
                             else
                             {
-                                hkey = hkey.OpenSubKey("EdgeUI");
+                                using (RegistryKey windowsKey = hkey)
+                                    hkey = windowsKey.OpenSubKey("EdgeUI");
                                 if (hkey == null)
                                 {
                                     bDisableEdgeSwipe = true;
                                 }
                                 else
                                 {
-                                    Int32 value = (Int32)hkey.GetValue("AllowEdgeSwipe");
-                                    if (value != 0)
+                                    using (hkey)
                                     {
-                                        bDisableEdgeSwipe = true;
+                                        Int32 value = (Int32)hkey.GetValue("AllowEdgeSwipe");
+                                        if (value != 0)
+                                        {
+                                            bDisableEdgeSwipe = true;
+                                        }
                                     }
                                 }
                             }
@@ -1024,6 +1039,7 @@ namespace SimpleDisableKey
 					SAVEDATASET();
 					dataGridView.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
 				}
+				frm.Dispose();
 			}
 			finally
 			{
@@ -1035,10 +1051,11 @@ namespace SimpleDisableKey
 		/// <summary>
 		/// Writes the rules to the settings file. Nothing is written until the table has been
 		/// loaded or a rule has been added, so an empty, unloaded table never replaces the file.
+		/// A failed write is shown, and the result is false.
 		/// </summary>
-		private void SAVEDATASET()
+		private bool SAVEDATASET()
 		{
-			if (!LoadedDataTable) return;
+			if (!LoadedDataTable) return true;
 			try
 			{
 				// With no rules left, the old settings file is deleted before the empty table is
@@ -1051,9 +1068,12 @@ namespace SimpleDisableKey
 					}
 				}
 				ds.WriteXml(SettingsFilepath);
+				return true;
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				Module.ShowError(ex);
+				return false;
 			}
 		}
 	}

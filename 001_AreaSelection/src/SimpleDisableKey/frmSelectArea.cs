@@ -308,41 +308,43 @@ namespace SimpleDisableKey
             int xS = 20;
             int btnMgs = 25;
             System.Drawing.Drawing2D.GraphicsPath gPX = new System.Drawing.Drawing2D.GraphicsPath();
-            gPX.AddString(messageX, fGrip.FontFamily, 1, 15, new RectangleF(25, Height - textSizeX.Height - 25, textSizeX.Width + xS, textSizeX.Height), sf);
+            gPX.AddString(messageX, fGrip.FontFamily, 1, 15, new RectangleF(25, Screen.PrimaryScreen.WorkingArea.Height - textSizeX.Height - 25, textSizeX.Width + xS, textSizeX.Height), sf);
             Pen pThin = new Pen(Color.Yellow, 6);
             pThin.LineJoin = System.Drawing.Drawing2D.LineJoin.Round;
             e.Graphics.DrawPath(pThin, gPX);
             SolidBrush bThin = new SolidBrush(Color.Black);
             e.Graphics.FillPath(bThin, gPX);
             // The number boxes are repositioned on every paint, laid out left to right after their
-            // labels along the bottom of the form. Each label's X comes from the previous box's
+            // labels along the bottom of the primary screen's work area, where the buttons are, since
+            // the form's height spans all the screens. Each label's X comes from the previous box's
             // Right.
             nudX.Left = (int)(25 + textSizeX.Width + xS);
-            nudX.Top = (int)(Height - textSizeX.Height - btnMgs);
+            nudX.Top = (int)(Screen.PrimaryScreen.WorkingArea.Height - textSizeX.Height - btnMgs);
             System.Drawing.Drawing2D.GraphicsPath gPY = new System.Drawing.Drawing2D.GraphicsPath();
-            gPY.AddString(messageY, fGrip.FontFamily, 1, 15, new RectangleF(nudX.Right, Height - textSizeY.Height - 25, textSizeY.Width + xS, textSizeY.Height), sf);
+            gPY.AddString(messageY, fGrip.FontFamily, 1, 15, new RectangleF(nudX.Right, Screen.PrimaryScreen.WorkingArea.Height - textSizeY.Height - 25, textSizeY.Width + xS, textSizeY.Height), sf);
             e.Graphics.DrawPath(pThin, gPY);
             e.Graphics.FillPath(bThin, gPY);
             nudY.Left = (int)(nudX.Right + textSizeY.Width + xS);
-            nudY.Top = (int)(Height - textSizeY.Height - btnMgs);
+            nudY.Top = (int)(Screen.PrimaryScreen.WorkingArea.Height - textSizeY.Height - btnMgs);
             System.Drawing.Drawing2D.GraphicsPath gPWidth = new System.Drawing.Drawing2D.GraphicsPath();
-            gPWidth.AddString(msgWidth, fGrip.FontFamily, 1, 15, new RectangleF(nudY.Right, Height - textSizeWidth.Height - 25, textSizeWidth.Width + xS, textSizeWidth.Height), sf);
+            gPWidth.AddString(msgWidth, fGrip.FontFamily, 1, 15, new RectangleF(nudY.Right, Screen.PrimaryScreen.WorkingArea.Height - textSizeWidth.Height - 25, textSizeWidth.Width + xS, textSizeWidth.Height), sf);
             e.Graphics.DrawPath(pThin, gPWidth);
             e.Graphics.FillPath(bThin, gPWidth);
             nudWidth.Left = (int)(nudY.Right + textSizeWidth.Width + xS);
-            nudWidth.Top = (int)(Height - textSizeWidth.Height - btnMgs);
+            nudWidth.Top = (int)(Screen.PrimaryScreen.WorkingArea.Height - textSizeWidth.Height - btnMgs);
             System.Drawing.Drawing2D.GraphicsPath gPHeight = new System.Drawing.Drawing2D.GraphicsPath();
-            gPHeight.AddString(msgHeight, fGrip.FontFamily, 1, 15, new RectangleF(nudWidth.Right, Height - textSizeHeight.Height - 25, textSizeHeight.Width + xS, textSizeHeight.Height), sf);
+            gPHeight.AddString(msgHeight, fGrip.FontFamily, 1, 15, new RectangleF(nudWidth.Right, Screen.PrimaryScreen.WorkingArea.Height - textSizeHeight.Height - 25, textSizeHeight.Width + xS, textSizeHeight.Height), sf);
             e.Graphics.DrawPath(pThin, gPHeight);
             e.Graphics.FillPath(bThin, gPHeight);
             nudHeight.Left = (int)(nudWidth.Right + textSizeHeight.Width + xS);
-            nudHeight.Top = (int)(Height - textSizeHeight.Height - btnMgs);
+            nudHeight.Top = (int)(Screen.PrimaryScreen.WorkingArea.Height - textSizeHeight.Height - btnMgs);
             gPX.Dispose();
             gPY.Dispose();
             gPWidth.Dispose();
             gPHeight.Dispose();
             pThin.Dispose();
             bThin.Dispose();
+            sf.Dispose();
             fGrip.Dispose();
         }
 
@@ -469,44 +471,28 @@ namespace SimpleDisableKey
             // nudX
             // 
             resources.ApplyResources(this.nudX, "nudX");
-            this.nudX.Maximum = new decimal(new int[] {
-            -559939584,
-            902409669,
-            54,
-            0});
+            this.nudX.Maximum = int.MaxValue;
             this.nudX.Name = "nudX";
             this.nudX.ValueChanged += new System.EventHandler(this.NumericUpDownChanged);
             // 
             // nudY
             // 
             resources.ApplyResources(this.nudY, "nudY");
-            this.nudY.Maximum = new decimal(new int[] {
-            -559939584,
-            902409669,
-            54,
-            0});
+            this.nudY.Maximum = int.MaxValue;
             this.nudY.Name = "nudY";
             this.nudY.ValueChanged += new System.EventHandler(this.NumericUpDownChanged);
             // 
             // nudWidth
             // 
             resources.ApplyResources(this.nudWidth, "nudWidth");
-            this.nudWidth.Maximum = new decimal(new int[] {
-            -559939584,
-            902409669,
-            54,
-            0});
+            this.nudWidth.Maximum = int.MaxValue;
             this.nudWidth.Name = "nudWidth";
             this.nudWidth.ValueChanged += new System.EventHandler(this.NumericUpDownChanged);
             // 
             // nudHeight
             // 
             resources.ApplyResources(this.nudHeight, "nudHeight");
-            this.nudHeight.Maximum = new decimal(new int[] {
-            -559939584,
-            902409669,
-            54,
-            0});
+            this.nudHeight.Maximum = int.MaxValue;
             this.nudHeight.Name = "nudHeight";
             this.nudHeight.ValueChanged += new System.EventHandler(this.NumericUpDownChanged);
             // 

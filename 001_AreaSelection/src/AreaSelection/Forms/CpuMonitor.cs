@@ -14,14 +14,15 @@ namespace AreaSelection.Forms
 		/// previous one.
 		/// </summary>
 		private static PerformanceCounter cpuCounter= new PerformanceCounter("Processor","% Processor Time","_Total");
+		private static bool counterStarted = false;
 		public static bool IsHighCpu
 		{			
 			get
 			{				
-				// The first read of a fresh counter is always 0, so the value is read twice and
-				// the second one is kept.
+				// The first read of a fresh counter is always 0, so that read alone is taken twice
+				// and the second one kept; every later read measures from the one before it.
 				int cpu = (int)cpuCounter.NextValue();		
-				cpu = (int)cpuCounter.NextValue();				
+				if (!counterStarted) { counterStarted = true; cpu = (int)cpuCounter.NextValue(); }
 																
 				bool app_not_responding = !Process.GetCurrentProcess().Responding;				
 				// Readings of 80 percent or more count as high.

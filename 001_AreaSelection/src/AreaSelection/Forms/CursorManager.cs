@@ -49,13 +49,12 @@ namespace AreaSelection.Forms
 		
 		public static void RestoreCursors()
 		{
+				// SetSystemCursor takes over the handle it is given and destroys it, so neither the
+				// saved copy nor the replacement is destroyed again here; the swap is over.
 				bool as_ = NativeMethods.SetSystemCursor(crc, NativeMethods.ArrowCursorId);
-				DestroyCursor(crc);
 				crc = IntPtr.Zero;
 				bool wq = NativeMethods.SetSystemCursor(IntPtr.Zero, NativeMethods.ArrowCursorId);
-				bool result = DestroyCursor(CursorHandle);
-				
-				DestroyIcon(CursorHandle);
+				CursorHandle = IntPtr.Zero;
 				
 				if(TempFilePath != string.Empty && File.Exists(TempFilePath))
 				{

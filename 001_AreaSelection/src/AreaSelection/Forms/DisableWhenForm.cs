@@ -515,8 +515,9 @@ namespace AreaSelection.Forms
                 this.Visible = true; Host.Instance.Visible = true;
                 this.BringToFront();
                 base.Show();
-                // The picked name replaces the text even when the picker returned Cancel.
-                this.ProgramNameTextBox.Text = SWF.SelectedProgramName;
+                // The picked name replaces the text only when a window was picked.
+                if (DR == DialogResult.OK)
+                    this.ProgramNameTextBox.Text = SWF.SelectedProgramName;
             }
             finally
             {

@@ -42,8 +42,8 @@ namespace AreaSelection.Forms
 				IntPtr _appwindow = GetForegroundWindow();
 				uint pid;
 				GetWindowThreadProcessId(_appwindow, out pid);
-				Process p = Process.GetProcessById((int)pid);
-				return Path.GetFileNameWithoutExtension(SimpleDisableKey.ProcessHelper.GetExecutablePath(p));
+				using (Process p = Process.GetProcessById((int)pid))
+					return Path.GetFileNameWithoutExtension(SimpleDisableKey.ProcessHelper.GetExecutablePath(p));
 			}
 			catch
 			{
@@ -86,6 +86,7 @@ namespace AreaSelection.Forms
 					Process p = Process.GetProcessById((int)processId);
 					// Lowercase file name without extension, e.g. "Notepad.exe" becomes "notepad".
 					string processname = Path.GetFileNameWithoutExtension(SimpleDisableKey.ProcessHelper.GetExecutablePath(p)).ToLower();
+					p.Dispose();
 					SimpleDisableKey.frmMain.InstantProgramName = processname;
 					if(SimpleDisableKey.frmMain.Instance != null)
 					{

@@ -77,6 +77,8 @@ namespace AreaSelection.Forms
 		/// </summary>
 		public void ArrangeControls()
 		{
+			// The tooltip of an earlier call is released before it is replaced.
+			if(toolTip1 != null) toolTip1.Dispose();
 			toolTip1 = new ToolTip();
 			
 			// The whole culture name is compared, so "en-US" also counts as not "en".
@@ -237,6 +239,7 @@ namespace AreaSelection.Forms
 				{
 					components.Dispose();
 				}
+				if(toolTip1 != null) toolTip1.Dispose();
 			}
 			
 			base.Dispose( disposing );

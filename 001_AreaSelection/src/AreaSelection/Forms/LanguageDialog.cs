@@ -46,7 +46,7 @@ namespace AreaSelection.Forms
         public static List<String> LanguageNames = new List<String>();
         public static List<Image> Flags = new List<Image>();
         public static String SelectedLanguage = "";
-        public static string DownloadBaseUrl = "http://www.softwarevendor.example/simple-disable-key/lang/";
+        public static string DownloadBaseUrl = "https://www.softwarevendor.example/simple-disable-key/lang/";
         public static new string ProductName = "Simple Disable Key";
 
 
@@ -91,7 +91,10 @@ namespace AreaSelection.Forms
                     {
                         Application.DoEvents();
                     }
-                    if (process.ExitCode != 0)//if error
+                    // The process is released once its exit code is read.
+                    int exitCode = process.ExitCode;
+                    process.Dispose();
+                    if (exitCode != 0)//if error
                     {
                         SimpleDisableKey.Module.ShowMessage("Error Could not change Language !");
                         return false;
@@ -230,7 +233,7 @@ namespace AreaSelection.Forms
             Flags.Add(FlagImages.flag_poland);
             Flags.Add(FlagImages.flag_romania);
             Flags.Add(FlagImages.flag_croatia);
-            Flags.Add(FlagImages.flag_slovenia);
+            Flags.Add(FlagImages.flag_slovakia);
             Flags.Add(FlagImages.flag_thailand);
             Flags.Add(FlagImages.flag_turkey);
             Flags.Add(FlagImages.flag_indonesia);
@@ -295,6 +298,8 @@ namespace AreaSelection.Forms
                 rkCompany = rkLocalMachine1.OpenSubKey(ProductName, false);
                 if (rkCompany == null)
                     rkCompany = rkLocalMachine1.CreateSubKey(ProductName);
+                // The vendor key is closed before its handle is replaced by the product key's.
+                rkLocalMachine1.Close();
                 rkLocalMachine1 = rkCompany;
 
                 lastversion1 = rkLocalMachine1.GetValue("LastVersion", "").ToString();
@@ -328,6 +333,9 @@ namespace AreaSelection.Forms
                 {
                     LanguageDialog lan = new LanguageDialog();
                     DialogResult result = lan.ShowDialog();
+                    // Closing the dialog without OK keeps its first entry, English.
+                    if (result != DialogResult.OK)
+                        LanguageDialog.SelectedLanguage = "en-US";
 
                     SimpleDisableKey.Properties.Settings.Default.Language = LanguageDialog.SelectedLanguage;
                     LANGUAGE = LanguageDialog.SelectedLanguage;

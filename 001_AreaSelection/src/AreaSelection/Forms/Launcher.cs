@@ -10,6 +10,7 @@ using System.Web;
 using System.Security.Principal;
 using System.Runtime.InteropServices;
 using System.Data;
+using System.Linq;
 
 namespace AreaSelection.Forms
 {
@@ -171,10 +172,11 @@ namespace AreaSelection.Forms
         /// <summary>
         /// The 300 ms pause after each kill gives the ended process time to go away before the next
         /// one is handled. Failures such as access denied or an already exited process are ignored.
+        /// This process comes last, so that every other copy is ended before it.
         /// </summary>
         static void KillCurrentProcess()
         {
-            Process[] pp = System.Diagnostics.Process.GetProcessesByName("SimpleDisableKey");
+            Process[] pp = System.Diagnostics.Process.GetProcessesByName("SimpleDisableKey").OrderBy(p => p.Id == Process.GetCurrentProcess().Id).ToArray();
             for (int i = 0; i < pp.Length; i++)
             {
                 try
@@ -747,6 +749,7 @@ namespace AreaSelection.Forms
                     {
                         dotsk.Close();
                     }
+                    myk.Close();
                 }
             }
             catch
@@ -762,7 +765,7 @@ namespace AreaSelection.Forms
         public static bool WriteUserSetting(string AppName, string Setting, string Value)
         {
             RegistryKey myk = Registry.CurrentUser;
-            myk = myk.OpenSubKey("Software");
+            myk = myk.OpenSubKey("Software", true);
 
             RegistryKey dotsk = null;
             try
@@ -799,6 +802,7 @@ namespace AreaSelection.Forms
                 {
                     dotsk.Close();
                 }
+                myk.Close();
             }
             return true;
         }
@@ -851,6 +855,7 @@ namespace AreaSelection.Forms
                     {
                         dotsk.Close();
                     }
+                    myk.Close();
                 }
             }
             catch
@@ -899,6 +904,7 @@ namespace AreaSelection.Forms
                     {
                         dotsk.Close();
                     }
+                    myk.Close();
                 }
             }
             catch
@@ -912,7 +918,7 @@ namespace AreaSelection.Forms
         public static bool WriteMachineSetting(string AppName, string Setting, string Value)
         {
             RegistryKey myk = Registry.LocalMachine;
-            myk = myk.OpenSubKey("Software");
+            myk = myk.OpenSubKey("Software", true);
 
             RegistryKey dotsk = null;
             try
@@ -947,6 +953,7 @@ namespace AreaSelection.Forms
                 {
                     dotsk.Close();
                 }
+                myk.Close();
             }
             return true;
         }
@@ -954,9 +961,8 @@ namespace AreaSelection.Forms
         {
             get
             {
-                WindowsIdentity id = null;
-                id = WindowsIdentity.GetCurrent();
-                return id.User;
+                using (WindowsIdentity id = WindowsIdentity.GetCurrent())
+                    return id.User;
             }
         }
 
@@ -998,6 +1004,7 @@ namespace AreaSelection.Forms
                     bshouldenable = true;
                 }
                 string sval = myk != null ? myk.GetValue("DisableTaskMgr", "").ToString() : "";
+                if (myk != null) myk.Close();
                 if (sval != "1")
                 {
                     bshouldenable = true;

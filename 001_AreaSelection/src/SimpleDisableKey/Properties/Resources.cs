@@ -68,6 +68,7 @@ namespace SimpleDisableKey.Properties
         internal static Bitmap flag_russia { get { return Resources.Blank(16, 11); } }
         internal static Bitmap flag_saudi_arabia { get { return Resources.Blank(16, 11); } }
         internal static Bitmap flag_serbia_montenegro { get { return Resources.Blank(16, 11); } }
+        internal static Bitmap flag_slovakia { get { return Resources.Blank(16, 11); } }
         internal static Bitmap flag_slovenia { get { return Resources.Blank(16, 11); } }
         internal static Bitmap flag_south_africa { get { return Resources.Blank(16, 11); } }
         internal static Bitmap flag_south_korea { get { return Resources.Blank(16, 11); } }
