@@ -168,7 +168,7 @@ namespace SimpleDisableKey
 					{
 						IntPtr hWnd0 = WindowHelper.GetForegroundWindow();
 						WindowHelper.RECT handle;
-						bool handleFound = WindowHelper.GetWindowRect(hWnd0, out handle);
+						WindowHelper.GetWindowRect(hWnd0, out handle);
 						Properties.Settings.Default.fLeft -= handle.Left;
 						Properties.Settings.Default.fTop -= handle.Top;
 					}

@@ -532,6 +532,7 @@ namespace SimpleDisableKey
                     nudY2.Value = Math.Max(0, Properties.Settings.Default.fTop);
                     nudY2B.Value = Math.Max(0, Properties.Settings.Default.fTop + Properties.Settings.Default.fHeight);
                 }
+                frmPreSelectArea.Dispose();
             }
             finally
             {
@@ -549,8 +550,15 @@ namespace SimpleDisableKey
                 frmPreSelectArea frmPreSelectArea = new frmPreSelectArea();
                 if (frmPreSelectArea.ShowDialog() == DialogResult.OK)
                 {
-                    // These values are taken from the settings as stored, with no window-origin
-                    // adjustment.
+                    // In window mode the second area is made window-relative, as the first is.
+                    if (rdApplicationWindowCoordinates.Checked)
+                    {
+                        IntPtr hwndOfFocusedFormOrWindow = WindowHelper.GetForegroundWindow();
+                        WindowHelper.RECT mPOINT;
+                        WindowHelper.GetWindowRect(hwndOfFocusedFormOrWindow, out mPOINT);
+                        Properties.Settings.Default.fLeft = Properties.Settings.Default.fLeft - mPOINT.Left;
+                        Properties.Settings.Default.fTop = Properties.Settings.Default.fTop - mPOINT.Top;
+                    }
                     chkPos3.Checked = true;
                     nudX3.Value = Math.Max(0, Properties.Settings.Default.fLeft);
                     nudX3B.Value = Math.Max(0, Properties.Settings.Default.fLeft + Properties.Settings.Default.fWidth);
@@ -558,6 +566,7 @@ namespace SimpleDisableKey
                     nudY4.Value = Math.Max(0, Properties.Settings.Default.fTop);
                     nudY4B.Value = Math.Max(0, Properties.Settings.Default.fTop + Properties.Settings.Default.fHeight);
                 }
+                frmPreSelectArea.Dispose();
             }
             finally
             {

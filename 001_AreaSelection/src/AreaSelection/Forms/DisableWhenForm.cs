@@ -595,8 +595,8 @@ namespace AreaSelection.Forms
         /// </summary>
         private void SelectArea2Button_Click(object sender, EventArgs e)
         {
-            // Fills positions 3 and 4 the same way as the first area, but always in the
-            // coordinates the selector stored, with no window offset.
+            // Fills positions 3 and 4 the same way as the first area, window-relative in
+            // application mode as the first area is.
             try
             {
                 this.Visible = false; Host.Instance.Visible = false;
@@ -604,6 +604,17 @@ namespace AreaSelection.Forms
                 AreaSelectorForm SSF = new AreaSelectorForm();
                 if (SSF.ShowDialog() == DialogResult.OK)
                 {
+                    if (this.ApplicationCoordinatesRadioButton.Checked)
+                    {
+                        IntPtr windowHandle = WindowHelper.GetForegroundWindowHandle();
+                        WindowHelper.WindowOffset offset;
+                        WindowHelper.GetWindowOffset(windowHandle, out offset);
+                        SimpleDisableKey.Properties.Settings.Default.fLeft =
+                        SimpleDisableKey.Properties.Settings.Default.fLeft - offset.Left;
+
+                        SimpleDisableKey.Properties.Settings.Default.fTop =
+                        SimpleDisableKey.Properties.Settings.Default.fTop - offset.Top;
+                    }
                     this.Position3CheckBox.Checked = true;
                     this.X3UpDown.Value = Math.Max(0,
                                      SimpleDisableKey.Properties.Settings.Default.fLeft);
