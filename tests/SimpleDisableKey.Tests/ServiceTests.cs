@@ -43,7 +43,7 @@ namespace SimpleDisableKey.Tests
             string here = Path.GetDirectoryName(typeof(MachineSettings).Assembly.Location);
             Commands = TestFiles.Path("commands-" + Guid.NewGuid().ToString("N"));
             Set("CommonAppData", Commands);
-            Set("InstallationDirectory", Path.GetFullPath(Path.Combine(here, "../../../../../001_AreaSelection/bin/Debug/net48")));
+            Set("InstallationDirectory", Path.GetFullPath(Path.Combine(here, "../../../../../SimpleDisableKey/bin/Debug/net48")));
             service = new SimpleDisableKeyMainService.Main();
             typeof(SimpleDisableKeyMainService.Main).GetMethod("OnStart", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(service, new object[] { new string[0] });
         }
