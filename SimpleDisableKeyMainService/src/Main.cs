@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Management;
 using System.Text.RegularExpressions;
+using SimpleDisableKey;
 
 namespace SimpleDisableKeyMainService
 {
@@ -57,8 +58,8 @@ namespace SimpleDisableKeyMainService
 
         private bool UserShouldRunApplication(string username)
         {
-            string includeusers = RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "Included Users");
-            string excludeusers = RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "Excluded Users");
+            string includeusers = RegistryHelper.GetKeyValueLMLowPriv("Simple Disable Key", "Included Users");
+            string excludeusers = RegistryHelper.GetKeyValueLMLowPriv("Simple Disable Key", "Excluded Users");
 
             if ((includeusers == PreviousIncludedUsers) && (excludeusers == PreviousExcludedUsers) && (username == PreviousUserName))
             {
@@ -153,7 +154,7 @@ namespace SimpleDisableKeyMainService
 
             try
             {
-                string commondir = RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "CommonAppData");
+                string commondir = RegistryHelper.GetKeyValueLMLowPriv("Simple Disable Key", "CommonAppData");
 
                 if (!Directory.Exists(commondir))
                 {
@@ -163,7 +164,7 @@ namespace SimpleDisableKeyMainService
                     {
                         System.Diagnostics.Process p = new System.Diagnostics.Process();
 
-                        string instdir = RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "InstallationDirectory");
+                        string instdir = RegistryHelper.GetKeyValueLMLowPriv("Simple Disable Key", "InstallationDirectory");
 
                         p.StartInfo.FileName = instdir + "\\belbenexAdminActions.exe";
                         p.StartInfo.Arguments = "-setpermissions \"" + commondir + "\"";
@@ -189,7 +190,7 @@ namespace SimpleDisableKeyMainService
                     {
                         try
                         {
-                            string instdir = RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "InstallationDirectory");
+                            string instdir = RegistryHelper.GetKeyValueLMLowPriv("Simple Disable Key", "InstallationDirectory");
                             string request = File.ReadAllText(files[i]);
 
                             // Any user can write to this folder, so only the requests the program
@@ -263,7 +264,7 @@ namespace SimpleDisableKeyMainService
 
                 string uservalname = "ExitID";
 
-                string sidid = RegistryHelper2.GetKeyValueWithSid(currentUserName, "Simple Disable Key", uservalname);
+                string sidid = RegistryHelper.GetKeyValueWithSid(currentUserName, "Simple Disable Key", uservalname);
 
                 string expectedExitId = ServiceRunID + "|||" + currentUserNameReal;
 
@@ -291,7 +292,7 @@ namespace SimpleDisableKeyMainService
 
                 if (!hasProcess)
                 {
-                    string instdir = RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "InstallationDirectory");
+                    string instdir = RegistryHelper.GetKeyValueLMLowPriv("Simple Disable Key", "InstallationDirectory");
 
                     ProcessExtensions.StartProcessAsCurrentUser(Path.Combine(instdir, "SimpleDisableKey.exe"), " /hide", null, true);
 
@@ -340,10 +341,10 @@ namespace SimpleDisableKeyMainService
         {
             ServiceRunID = Guid.NewGuid().ToString();
 
-            RegistryHelper2.SetKeyValueLM("Simple Disable Key", "ServiceRunID", ServiceRunID);
+            RegistryHelper.SetKeyValueLM("Simple Disable Key", "ServiceRunID", ServiceRunID);
 
             // delete leftover files if any
-            string commondir = RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "CommonAppData");
+            string commondir = RegistryHelper.GetKeyValueLMLowPriv("Simple Disable Key", "CommonAppData");
 
             if (Directory.Exists(commondir))
             {

@@ -12,11 +12,4 @@ namespace SimpleDisableKeyMainService
             ServiceBase.Run(new ServiceBase[] { new SimpleDisableKeyMainService.Main() });
         }
     }
-
-    /// <summary>
-    /// The program's registry helper, under the service's namespace.
-    /// </summary>
-    class RegistryHelper2 : SimpleDisableKey.RegistryHelper2
-    {
-    }
 }

@@ -64,12 +64,12 @@ namespace SimpleDisableKey.Tests
         {
             settings.Start();
             Assert.True(Module.RunAdminAction("-regkeymultilm \"Simple Disable Key\" \"Included Users\" \"HOST\\\\bob|||\" \"Excluded Users\" \"RegExp:guest.*|||\""));
-            Assert.Equal("HOST\\bob|||", RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "Included Users"));
-            Assert.Equal("RegExp:guest.*|||", RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "Excluded Users"));
+            Assert.Equal("HOST\\bob|||", RegistryHelper.GetKeyValueLMLowPriv("Simple Disable Key", "Included Users"));
+            Assert.Equal("RegExp:guest.*|||", RegistryHelper.GetKeyValueLMLowPriv("Simple Disable Key", "Excluded Users"));
             Assert.False(Module.RunAdminAction("-installservicegeneric \"x.exe\" \"Some Service\""));
             // A request the program does not send is refused, and changes nothing.
             Assert.False(Module.RunAdminAction("-regkeylm \"Simple Disable Key\" \"Included Users\" \"HOST\\\\eve|||\""));
-            Assert.Equal("HOST\\bob|||", RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "Included Users"));
+            Assert.Equal("HOST\\bob|||", RegistryHelper.GetKeyValueLMLowPriv("Simple Disable Key", "Included Users"));
             Assert.Empty(Directory.GetFiles(settings.Commands));
         }
 

@@ -42,8 +42,8 @@ namespace SimpleDisableKey.Tests
             Screens.Call(users, "btnOK_Click");
 
             Assert.Equal(DialogResult.OK, users.DialogResult);
-            Assert.Equal("HOST\\bob|||RegExp:HOST.a.*|||", RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "Included Users"));
-            Assert.Equal("HOST\\ann|||", RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "Excluded Users"));
+            Assert.Equal("HOST\\bob|||RegExp:HOST.a.*|||", RegistryHelper.GetKeyValueLMLowPriv("Simple Disable Key", "Included Users"));
+            Assert.Equal("HOST\\ann|||", RegistryHelper.GetKeyValueLMLowPriv("Simple Disable Key", "Excluded Users"));
         }
 
         [Fact]
@@ -74,7 +74,7 @@ namespace SimpleDisableKey.Tests
         {
             using (RegistryKey desktop = Registry.CurrentUser.CreateSubKey("Control Panel\\Desktop"))
                 desktop.SetValue("LowLevelHooksTimeout", 200, RegistryValueKind.DWord);
-            RegistryHelper2.SetKeyValue("Simple Disable Key", "DoNotShowTimeOutValueRegistry", "");
+            RegistryHelper.SetKeyValue("Simple Disable Key", "DoNotShowTimeOutValueRegistry", "");
             frmMain.SettingsFilepath = TestFiles.Path("no-rules.xml");
             bool shown = false;
             Screens.Answering<frmMessageCheckbox>(notice => { shown = true; notice.Close(); });

@@ -225,7 +225,7 @@ namespace SimpleDisableKey
         /// </summary>
         public static bool RunAdminAction(string args)
         {
-            var dir = RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "CommonAppData");
+            var dir = RegistryHelper.GetKeyValueLMLowPriv("Simple Disable Key", "CommonAppData");
 
             if (!Directory.Exists(dir))
             {

@@ -141,7 +141,7 @@ namespace SimpleDisableKey
                 // under FirstStart.
                 if (args.Length < 1 || (args.Length > 0 && args[0] != "/redisable"))
                 {
-                    RegistryHelper2.SetKeyValue("Simple Disable Key", "FirstStart", DateTime.Now.ToFileTime().ToString());
+                    RegistryHelper.SetKeyValue("Simple Disable Key", "FirstStart", DateTime.Now.ToFileTime().ToString());
                 }
                 else if (args.Length >= 2 && args[0] == "/redisable" && args[1] == "/hide")
                 {
@@ -309,8 +309,8 @@ namespace SimpleDisableKey
         {
             try
             {
-                string strCurrentProc = RegistryHelper2.GetKeyValue(applicationName, "CurrentProc");//process id of current process
-                string strCurrentProcStartTime = RegistryHelper2.GetKeyValue(applicationName, "CurrentProcStartTime");
+                string strCurrentProc = RegistryHelper.GetKeyValue(applicationName, "CurrentProc");//process id of current process
+                string strCurrentProcStartTime = RegistryHelper.GetKeyValue(applicationName, "CurrentProcStartTime");
                 // An empty value means that no copy has recorded itself yet.
                 if (strCurrentProc == String.Empty)
                     return;
@@ -348,7 +348,7 @@ namespace SimpleDisableKey
                 int result = 0;
                 // The stored window handle is parsed as a 32-bit int. An empty or invalid value
                 // throws, and the catch then lets this process continue.
-                IntPtr hwnd = new IntPtr(int.Parse(RegistryHelper2.GetKeyValue("Simple Disable Key", "CurrentProcHwnd")));
+                IntPtr hwnd = new IntPtr(int.Parse(RegistryHelper.GetKeyValue("Simple Disable Key", "CurrentProcHwnd")));
                 bool isVista = false;
 
                 // The window is raised and sent the "SHOW" message twice, once before and once

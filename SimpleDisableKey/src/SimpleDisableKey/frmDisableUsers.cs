@@ -89,8 +89,8 @@ namespace SimpleDisableKey
             //Get the Current User
             string strCurrentUser = System.Security.Principal.WindowsIdentity.GetCurrent().Name;
             //Get the Locked User from Registry
-            string strIncludedUsers = RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "Included Users");
-            string strExcludedUsers = RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "Excluded Users");
+            string strIncludedUsers = RegistryHelper.GetKeyValueLMLowPriv("Simple Disable Key", "Included Users");
+            string strExcludedUsers = RegistryHelper.GetKeyValueLMLowPriv("Simple Disable Key", "Excluded Users");
             //Check if "All Users" are included and "Current user" are locked
             if (strIncludedUsers.StartsWith("All Users|||"))
             {

@@ -33,7 +33,7 @@ namespace SimpleDisableKey
             {
                 if (settingsFilepath == null)
                 {
-                    settingsFilepath = RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "SettingsFilepath");
+                    settingsFilepath = RegistryHelper.GetKeyValueLMLowPriv("Simple Disable Key", "SettingsFilepath");
                     if (settingsFilepath == string.Empty)
                         settingsFilepath = Path.Combine(Module.AppDataDirectory, "dtv3.xml");
                     // The folder is made here, so that the first save of the rules has a place.
@@ -510,8 +510,8 @@ namespace SimpleDisableKey
         private void timer1_Tick(object sender, EventArgs e)
         {
             Process current = Process.GetCurrentProcess();
-            RegistryHelper2.SetKeyValue("Simple Disable Key", "CurrentProc", current.Id.ToString());
-            RegistryHelper2.SetKeyValue("Simple Disable Key", "CurrentProcStartTime", current.StartTime.ToString());
+            RegistryHelper.SetKeyValue("Simple Disable Key", "CurrentProc", current.Id.ToString());
+            RegistryHelper.SetKeyValue("Simple Disable Key", "CurrentProcStartTime", current.StartTime.ToString());
             timer1.Enabled = false;
         }
 

@@ -20,7 +20,7 @@ namespace SimpleDisableKey
 		protected override void OnHandleCreated(EventArgs e)
 		{
 			base.OnHandleCreated(e);
-            bool success = RegistryHelper2.SetKeyValue("Simple Disable Key", "CurrentProcHwnd", Handle.ToString());
+            bool success = RegistryHelper.SetKeyValue("Simple Disable Key", "CurrentProcHwnd", Handle.ToString());
 		}
 
 		/// <summary>
@@ -461,11 +461,11 @@ namespace SimpleDisableKey
             }
             if (SimpleDisableKey.Properties.Settings.Default.DisableTaskMgr)
             {
-                RegistryHelper2.DisableTaskManager(true);
+                RegistryHelper.DisableTaskManager(true);
             }
             if (SimpleDisableKey.Properties.Settings.Default.DisableControlAltDelete)
             {
-                RegistryHelper2.DisableControlAltDelete(true);
+                RegistryHelper.DisableControlAltDelete(true);
             }
             if (SimpleDisableKey.Properties.Settings.Default.HideStartMenu)
             {
@@ -595,7 +595,7 @@ namespace SimpleDisableKey
                 {
                     // On first use the user filter is empty, and it is set to all users through an
                     // elevated call. If that fails, the method stops before anything is saved.
-                    String sInclUsers = RegistryHelper2.GetKeyValueLMLowPriv("Simple Disable Key", "Included Users");
+                    String sInclUsers = RegistryHelper.GetKeyValueLMLowPriv("Simple Disable Key", "Included Users");
                     if (sInclUsers == String.Empty)
                     {
                         String sInclUs = "All Users|||";
@@ -704,11 +704,11 @@ namespace SimpleDisableKey
                 }
                 if (SimpleDisableKey.Properties.Settings.Default.DisableTaskMgr)
                 {
-                    RegistryHelper2.DisableTaskManager(true);
+                    RegistryHelper.DisableTaskManager(true);
                 }
                 if (SimpleDisableKey.Properties.Settings.Default.DisableControlAltDelete)
                 {
-                    RegistryHelper2.DisableControlAltDelete(true);
+                    RegistryHelper.DisableControlAltDelete(true);
                 }
                 if (SimpleDisableKey.Properties.Settings.Default.HideStartMenu)
                 {

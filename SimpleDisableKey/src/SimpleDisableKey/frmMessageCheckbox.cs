@@ -34,13 +34,13 @@ namespace SimpleDisableKey
         /// </summary>
         public static bool ShowMessage(string name, string message)
         {
-            if (RegistryHelper2.GetKeyValue("Simple Disable Key", "DoNotShow" + name) == bool.TrueString)
+            if (RegistryHelper.GetKeyValue("Simple Disable Key", "DoNotShow" + name) == bool.TrueString)
                 return false;
             using (var f = new frmMessageCheckbox(message))
             {
                 f.ShowDialog();
                 if (f.chkDoNotShow.Checked)
-                    RegistryHelper2.SetKeyValue("Simple Disable Key", "DoNotShow" + name, bool.TrueString);
+                    RegistryHelper.SetKeyValue("Simple Disable Key", "DoNotShow" + name, bool.TrueString);
             }
             return true;
         }

@@ -7,7 +7,7 @@ namespace SimpleDisableKey
     /// Static helpers that read and write string values under a per-application subkey of a shared
     /// vendor key in the Software hive, for both the current user and the local machine.
     /// </summary>
-    class RegistryHelper2
+    class RegistryHelper
     {
     
         #region Registry Functions
@@ -299,7 +299,7 @@ namespace SimpleDisableKey
 
             // The flag and the SID are each wrapped in double quotes, so the helper receives the
             // arguments in this order: the switch, "True" or "False", then the SID string.
-            retVal = Module.RunAdminAction("-regctrlaltdel \"" + disable.ToString() + "\" \"" + RegistryHelper2.SID.Value + "\"");
+            retVal = Module.RunAdminAction("-regctrlaltdel \"" + disable.ToString() + "\" \"" + RegistryHelper.SID.Value + "\"");
 
             if (!retVal)
                 Module.ShowMessage("Error could not Enable or Disable Control - Alt - Delete Options");
@@ -311,7 +311,7 @@ namespace SimpleDisableKey
 
             // The argument order is the switch, the application name, "True" or "False", then the
             // SID. The helper has to parse the arguments in exactly this order.
-            retVal = Module.RunAdminAction("-disabletaskmgr \"" + Module.ApplicationName + "\" \"" + disable.ToString() + "\" \"" + RegistryHelper2.SID.Value + "\"");
+            retVal = Module.RunAdminAction("-disabletaskmgr \"" + Module.ApplicationName + "\" \"" + disable.ToString() + "\" \"" + RegistryHelper.SID.Value + "\"");
 
             if (!retVal)
                 Module.ShowMessage("Error could not Enable or Disable Task Manager");            
@@ -323,7 +323,7 @@ namespace SimpleDisableKey
         /// unless the current user policy already disables it.
         /// </summary>
         /// <param name="enable"></param>
-        public static void EnableDisableTaskManager2(bool enable)
+        public static void EnableDisableTaskManagerOld(bool enable)
         {
             // Only disabling is handled. A call with enable set to true does nothing.
             if (!enable)
