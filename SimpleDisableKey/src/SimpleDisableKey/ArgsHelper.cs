@@ -94,14 +94,14 @@ namespace SimpleDisableKey
                         string str = "";
                         for (int k = 0; k < s.Length; k++)
                         {
-                            int ii = (int)s[k];
+                            int charCode = s[k];
                             if (k == s.Length - 1)
                             {
-                                str += ii.ToString();
+                                str += charCode.ToString();
                             }
                             else
                             {
-                                str += ii.ToString() + ",";
+                                str += charCode.ToString() + ",";
                             }
                         }
 
@@ -118,14 +118,14 @@ namespace SimpleDisableKey
                         string str = "";
                         for (int k = 0; k < s.Length; k++)
                         {
-                            int ii = (int)s[k];
+                            int charCode = s[k];
                             if (k == s.Length - 1)
                             {
-                                str += ii.ToString();
+                                str += charCode.ToString();
                             }
                             else
                             {
-                                str += ii.ToString() + ",";
+                                str += charCode.ToString() + ",";
                             }
                         }
 
@@ -149,16 +149,14 @@ namespace SimpleDisableKey
                     }
                     else if (Module.args[i].ToLower().StartsWith("/hexkeycode:") || Module.args[i].ToLower().StartsWith("-hexkeycode:"))
                     {
-                        int kc = (int.Parse(GetParameter(Module.args[i]), System.Globalization.NumberStyles.HexNumber));
-                        row["keycode"] = kc;
+                        row["keycode"] = int.Parse(GetParameter(Module.args[i]), System.Globalization.NumberStyles.HexNumber);
                     }
                     else if (Module.args[i].ToLower().StartsWith("/vkcode:") || Module.args[i].ToLower().StartsWith("-vkcode:"))
                     {
                         frmSelectKey fk = new frmSelectKey();
 						fk.AddColumns();
                         fk.AddKeys();
-                        int kc = fk.GetKeyCodeFromVkCode(GetParameter(Module.args[i]));
-                        row["keycode"] = kc;
+                        row["keycode"] = fk.GetKeyCodeFromVkCode(GetParameter(Module.args[i]));
                     }
                     else if (Module.args[i].ToLower().StartsWith("/schstart:") || Module.args[i].ToLower().StartsWith("-schstart:"))
                     {
@@ -263,23 +261,23 @@ namespace SimpleDisableKey
             int i = arg.IndexOf(":");
 			// A trailing colon gives "" instead of the empty Substring.
 			if( i == arg.Length-1) return "";
-            string value2 = arg.Substring(i + 1);
+            string value = arg.Substring(i + 1);
 
             // A value of one quote character matches both ends, and it becomes "", as a pair of
             // empty quotes does. For example, 'x' gives x.
-            if (value2.StartsWith("\"") && value2.EndsWith("\"") || value2.StartsWith("'") && value2.EndsWith("'"))
+            if (value.StartsWith("\"") && value.EndsWith("\"") || value.StartsWith("'") && value.EndsWith("'"))
             {
-                if (value2.Length > 2)
+                if (value.Length > 2)
                 {
-                    value2 = value2.Substring(1, value2.Length - 2);
+                    value = value.Substring(1, value.Length - 2);
                 }
                 else
                 {
-                    value2 = "";
+                    value = "";
                 }
             }
 
-            return value2;
+            return value;
         }
 
         /// <summary>
@@ -289,23 +287,23 @@ namespace SimpleDisableKey
         public static String[] SplitArguments(string commandLine)
         {
             char[] parmChars = commandLine.ToCharArray();
-            bool inQuote = false;
-            bool inQuote2 = false;
+            bool inDoubleQuote = false;
+            bool inSingleQuote = false;
             for (int index = 0; index < parmChars.Length; index++)
             {
-                if (parmChars[index] == '"' && !inQuote2)
+                if (parmChars[index] == '"' && !inSingleQuote)
                 {
-                    inQuote = !inQuote;
+                    inDoubleQuote = !inDoubleQuote;
                     // The quote character itself becomes a separator, so "/program:\"my app\""
                     // splits into "/program:" and "my app".
                     parmChars[index] = '\n';
                 }
-                if (parmChars[index] == '\'' && !inQuote)
+                if (parmChars[index] == '\'' && !inDoubleQuote)
                 {
-                    inQuote2 = !inQuote2;
+                    inSingleQuote = !inSingleQuote;
                     parmChars[index] = '\n';
                 }
-                if (!inQuote2 && !inQuote && parmChars[index] == ' ')
+                if (!inSingleQuote && !inDoubleQuote && parmChars[index] == ' ')
                     parmChars[index] = '\n';
             }
             // RemoveEmptyEntries drops the empty pieces left by repeated spaces and by quote

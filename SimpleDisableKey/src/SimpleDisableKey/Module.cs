@@ -468,33 +468,31 @@ namespace SimpleDisableKey
             {
                 isK2 = true;
             }
-            int value2 = int.Parse(strK2.ToLower().Replace("k", ""));
+            int wholePart = int.Parse(strK2.ToLower().Replace("k", ""));
 
-            string str2 = str.Substring(pos + 1, str.Length - pos - 1);
+            string fractionText = str.Substring(pos + 1, str.Length - pos - 1);
 
-            string str3 = str2.ToLower().Replace("k", "");
-            int value3 = int.Parse(str3);
+            string fractionDigits = fractionText.ToLower().Replace("k", "");
+            int fractionPart = int.Parse(fractionDigits);
 
             // The divisor is 10 to the power of the number of fraction digits, so leading zeros
             // are kept: "1.05" gives 5/100 and a result of 1.05, and "1.5k" gives 1.5 × 1000 =
             // 1500.
             decimal tens = 1;
 
-            for (int i = 0; i < str3.Length; i++)
+            for (int i = 0; i < fractionDigits.Length; i++)
             {
                 tens = tens * 10;
             }
 
-            decimal dec3 = value3;
-            decimal result = dec3 / tens;
+            decimal fraction = fractionPart / tens;
             // The fraction takes the sign of the whole part, so "-1.5" gives -1 - 0.5.
             if (strK2.Trim().StartsWith("-"))
-                result = -result;
-            decimal dec2 = value2;
-            decimal result2 = dec2 + result;
+                fraction = -fraction;
+            decimal result = wholePart + fraction;
             if (isK2)
-                result2 = result2 * 1000;
-            return result2;
+                result = result * 1000;
+            return result;
         }
 
         /// <summary>

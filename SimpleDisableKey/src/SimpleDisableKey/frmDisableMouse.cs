@@ -119,17 +119,17 @@ namespace SimpleDisableKey
                 {
 					if (rdApplicationWindowCoordinates.Checked)
 					{
-						IntPtr hWnd0 = WindowHelper.GetForegroundWindow();
-						WindowHelper.RECT handle;
-						bool handleFound = WindowHelper.GetWindowRect(hWnd0, out handle);
+						IntPtr hwndOfFocusedFormOrWindow = WindowHelper.GetForegroundWindow();
+						WindowHelper.RECT windowRect;
+						WindowHelper.GetWindowRect(hwndOfFocusedFormOrWindow, out windowRect);
 						// In window mode the selected rectangle, which arrives in screen
 						// coordinates, is shifted by the foreground window's top-left so it
 						// becomes relative to that window. The shifted values are written back
 						// into the shared settings, so later reads of fLeft and fTop see
 						// window-relative numbers. Example: a selection at left 300 over a window
 						// whose left edge is 100 stores 200.
-						Properties.Settings.Default.fLeft -= handle.Left;
-						Properties.Settings.Default.fTop -= handle.Top;
+						Properties.Settings.Default.fLeft -= windowRect.Left;
+						Properties.Settings.Default.fTop -= windowRect.Top;
 					}
 					chkPos1.Checked = true;
                     // Negative results are clamped to 0 because a NumericUpDown throws if Value is
@@ -166,11 +166,11 @@ namespace SimpleDisableKey
 					// top-left, as area 1 is.
 					if (rdApplicationWindowCoordinates.Checked)
 					{
-						IntPtr hWnd0 = WindowHelper.GetForegroundWindow();
-						WindowHelper.RECT handle;
-						WindowHelper.GetWindowRect(hWnd0, out handle);
-						Properties.Settings.Default.fLeft -= handle.Left;
-						Properties.Settings.Default.fTop -= handle.Top;
+						IntPtr hwndOfFocusedFormOrWindow = WindowHelper.GetForegroundWindow();
+						WindowHelper.RECT windowRect;
+						WindowHelper.GetWindowRect(hwndOfFocusedFormOrWindow, out windowRect);
+						Properties.Settings.Default.fLeft -= windowRect.Left;
+						Properties.Settings.Default.fTop -= windowRect.Top;
 					}
 					chkPos3.Checked = true;
                     nudX3.Value = Math.Max(0, Properties.Settings.Default.fLeft);

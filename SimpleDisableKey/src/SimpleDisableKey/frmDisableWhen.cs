@@ -215,10 +215,10 @@ namespace SimpleDisableKey
             {
                 chkTimePeriod.Checked = true;
                 nudTimePeriodPresses.Value = int.Parse(dr["timeperiodpresses"].ToString());
-                int num2 = int.Parse(dr["timeperiodseconds"].ToString());
+                int timePeriodSeconds = int.Parse(dr["timeperiodseconds"].ToString());
                 // The stored total seconds are split back into spinner parts. For example, 90061
                 // seconds becomes 1 D 1 H 1 M 1 S.
-                System.TimeSpan ts = new System.TimeSpan(0, 0, num2);
+                System.TimeSpan ts = new System.TimeSpan(0, 0, timePeriodSeconds);
                 nudTimePeriodDays.Value = ts.Days;
                 nudTimePeriodHours.Value = ts.Hours;
                 nudTimePeriodMinutes.Value = ts.Minutes;
@@ -518,10 +518,10 @@ namespace SimpleDisableKey
                         // window at X 100 gives 200. The adjusted values are written back into the
                         // settings.
                         IntPtr hwndOfFocusedFormOrWindow = WindowHelper.GetForegroundWindow();
-                        WindowHelper.RECT mPOINT;
-                        WindowHelper.GetWindowRect(hwndOfFocusedFormOrWindow, out mPOINT);
-                        Properties.Settings.Default.fLeft = Properties.Settings.Default.fLeft - mPOINT.Left;
-                        Properties.Settings.Default.fTop = Properties.Settings.Default.fTop - mPOINT.Top;
+                        WindowHelper.RECT windowRect;
+                        WindowHelper.GetWindowRect(hwndOfFocusedFormOrWindow, out windowRect);
+                        Properties.Settings.Default.fLeft = Properties.Settings.Default.fLeft - windowRect.Left;
+                        Properties.Settings.Default.fTop = Properties.Settings.Default.fTop - windowRect.Top;
                     }
                     chkPos1.Checked = true;
                     // The right and bottom bounds are the origin plus the size, clamped at zero.
@@ -554,10 +554,10 @@ namespace SimpleDisableKey
                     if (rdApplicationWindowCoordinates.Checked)
                     {
                         IntPtr hwndOfFocusedFormOrWindow = WindowHelper.GetForegroundWindow();
-                        WindowHelper.RECT mPOINT;
-                        WindowHelper.GetWindowRect(hwndOfFocusedFormOrWindow, out mPOINT);
-                        Properties.Settings.Default.fLeft = Properties.Settings.Default.fLeft - mPOINT.Left;
-                        Properties.Settings.Default.fTop = Properties.Settings.Default.fTop - mPOINT.Top;
+                        WindowHelper.RECT windowRect;
+                        WindowHelper.GetWindowRect(hwndOfFocusedFormOrWindow, out windowRect);
+                        Properties.Settings.Default.fLeft = Properties.Settings.Default.fLeft - windowRect.Left;
+                        Properties.Settings.Default.fTop = Properties.Settings.Default.fTop - windowRect.Top;
                     }
                     chkPos3.Checked = true;
                     nudX3.Value = Math.Max(0, Properties.Settings.Default.fLeft);

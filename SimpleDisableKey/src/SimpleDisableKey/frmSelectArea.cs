@@ -262,14 +262,14 @@ namespace SimpleDisableKey
         private void frmSelectArea_Paint(object sender, PaintEventArgs e)
         {
             Font fGrip = new Font(this.Font.FontFamily, 15, GraphicsUnit.Pixel);
-            string message1 = TranslateHelper.Translate("Move and Resize Disable Area and then press OK button");
+            string message = TranslateHelper.Translate("Move and Resize Disable Area and then press OK button");
             string messageX = "X : ";
             string messageY = " Y : ";
             string msgWidth = TranslateHelper.Translate("Width") + " : ";
             string msgHeight = TranslateHelper.Translate("Height") + " : ";
             string msgBounds = "X : " + original_X.ToString() + " Y : " + original_Y.ToString() + " " + TranslateHelper.Translate("Width") + " : " + original_Width.ToString() + " " +
                 TranslateHelper.Translate("Height") + " : " + original_Height.ToString();
-            SizeF textSize1 = e.Graphics.MeasureString(message1, fGrip);
+            SizeF textSizeMessage = e.Graphics.MeasureString(message, fGrip);
             SizeF textSizeBounds = e.Graphics.MeasureString(msgBounds, fGrip);
             SizeF textSizeX = e.Graphics.MeasureString(messageX, fGrip);
             SizeF textSizeY = e.Graphics.MeasureString(messageY, fGrip);
@@ -292,11 +292,10 @@ namespace SimpleDisableKey
             e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
             e.Graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
             StringFormat sf = new StringFormat();
-            string drawstring = message1;
             System.Drawing.Drawing2D.GraphicsPath gP = new System.Drawing.Drawing2D.GraphicsPath();
             // The prompt is centred in the rectangle, with 50px of extra layout width. It is drawn
             // as a yellow 6px outline under a black fill so it can be read over any background.
-            gP.AddString(drawstring, fGrip.FontFamily, 1, 15, new RectangleF(original_X + (original_Width / 2 - (textSize1.Width + 50) / 2), original_Y + (original_Height / 2 - textSize1.Height / 2), (textSize1.Width + 50), textSize1.Height), sf);
+            gP.AddString(message, fGrip.FontFamily, 1, 15, new RectangleF(original_X + (original_Width / 2 - (textSizeMessage.Width + 50) / 2), original_Y + (original_Height / 2 - textSizeMessage.Height / 2), (textSizeMessage.Width + 50), textSizeMessage.Height), sf);
             Pen p = new Pen(Color.Yellow, 6);
             p.LineJoin = System.Drawing.Drawing2D.LineJoin.Round;
             e.Graphics.DrawPath(p, gP);

@@ -18,7 +18,7 @@ namespace AreaSelection.Forms
 		/// <summary>
 		/// Copy of the original arrow cursor, kept so RestoreCursors can put it back.
 		/// </summary>
-		private static IntPtr crc = IntPtr.Zero;
+		private static IntPtr originalArrowCursor = IntPtr.Zero;
 		
 		public static string TempFilePath = "";
 		
@@ -51,9 +51,9 @@ namespace AreaSelection.Forms
 		{
 				// SetSystemCursor takes over the handle it is given and destroys it, so neither the
 				// saved copy nor the replacement is destroyed again here; the swap is over.
-				bool as_ = NativeMethods.SetSystemCursor(crc, NativeMethods.ArrowCursorId);
-				crc = IntPtr.Zero;
-				bool wq = NativeMethods.SetSystemCursor(IntPtr.Zero, NativeMethods.ArrowCursorId);
+				NativeMethods.SetSystemCursor(originalArrowCursor, NativeMethods.ArrowCursorId);
+				originalArrowCursor = IntPtr.Zero;
+				NativeMethods.SetSystemCursor(IntPtr.Zero, NativeMethods.ArrowCursorId);
 				CursorHandle = IntPtr.Zero;
 				
 				if(TempFilePath != string.Empty && File.Exists(TempFilePath))
@@ -73,7 +73,7 @@ namespace AreaSelection.Forms
 						
 			// The shared arrow handle from LoadCursorW is copied. SetSystemCursor takes over the
 			// handle it is given, so that handle has to be one this class owns.
-			crc = NativeMethods.CopyIcon(NativeMethods.LoadCursorW(IntPtr.Zero, NativeMethods.ArrowCursorIdAsInt));
+			originalArrowCursor = NativeMethods.CopyIcon(NativeMethods.LoadCursorW(IntPtr.Zero, NativeMethods.ArrowCursorIdAsInt));
 			
 			//write the bytes to a temp file first
 			//store filename in TempFilePath
@@ -82,9 +82,8 @@ namespace AreaSelection.Forms
 				File.Delete(TempFilePath);
 			}
 			
-			string filename = string.Empty;
 			// GetTempFileName creates an empty file, and File.Create then overwrites it.
-			filename = Path.GetTempFileName();
+			string filename = Path.GetTempFileName();
 			TempFilePath = filename;
 			
 			using (FileStream fs = File.Create(filename)) 
@@ -95,18 +94,18 @@ namespace AreaSelection.Forms
 			// file first.
 			CursorHandle = NativeMethods.LoadCursorFromFile(filename);
 			
-			bool success = NativeMethods.SetSystemCursor(CursorHandle, NativeMethods.ArrowCursorId);
+			NativeMethods.SetSystemCursor(CursorHandle, NativeMethods.ArrowCursorId);
 		}
 		
 		//fromicon
-		public static void SetCursorFromIcon(System.Drawing.Icon a)
+		public static void SetCursorFromIcon(System.Drawing.Icon icon)
 		{
 			if (CursorHandle != IntPtr.Zero)
 			{				
 				RestoreCursors();
 			}
 						
-			crc = NativeMethods.CopyIcon(NativeMethods.LoadCursorW(IntPtr.Zero, NativeMethods.ArrowCursorIdAsInt));
+			originalArrowCursor = NativeMethods.CopyIcon(NativeMethods.LoadCursorW(IntPtr.Zero, NativeMethods.ArrowCursorIdAsInt));
 			
 			//convert from icon to temp file first
 			//store filename in TempFilePath
@@ -115,31 +114,30 @@ namespace AreaSelection.Forms
 				File.Delete(TempFilePath);
 			}
 			
-			string filename = string.Empty;
-			filename = Path.GetTempFileName();
+			string filename = Path.GetTempFileName();
 			StreamWriter sw = new StreamWriter(filename);
-			a.Save(sw.BaseStream);
+			icon.Save(sw.BaseStream);
 			sw.Close();
 			sw.Dispose();
 			CursorHandle = NativeMethods.LoadCursorFromFile(filename);
 			// The path is recorded so RestoreCursors deletes this temp file later.
 			TempFilePath = filename;
-			bool success = NativeMethods.SetSystemCursor(CursorHandle, NativeMethods.ArrowCursorId);
+			NativeMethods.SetSystemCursor(CursorHandle, NativeMethods.ArrowCursorId);
 		}
 		
 		//frompath
-		public static void SetCursorFromFile(string a)
+		public static void SetCursorFromFile(string fileName)
 		{
 			if (CursorHandle != IntPtr.Zero)
 			{				
 				RestoreCursors();
 			}
 						
-			crc = NativeMethods.CopyIcon(NativeMethods.LoadCursorW(IntPtr.Zero, NativeMethods.ArrowCursorIdAsInt));
+			originalArrowCursor = NativeMethods.CopyIcon(NativeMethods.LoadCursorW(IntPtr.Zero, NativeMethods.ArrowCursorIdAsInt));
 
 			// The caller's file is not recorded in TempFilePath, so restoring does not delete it.
-			CursorHandle = NativeMethods.LoadCursorFromFile(a);
-			bool success = NativeMethods.SetSystemCursor(CursorHandle, NativeMethods.ArrowCursorId);
+			CursorHandle = NativeMethods.LoadCursorFromFile(fileName);
+			NativeMethods.SetSystemCursor(CursorHandle, NativeMethods.ArrowCursorId);
 		}
 
 

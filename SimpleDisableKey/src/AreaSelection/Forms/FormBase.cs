@@ -101,11 +101,9 @@ namespace AreaSelection.Forms
 					}
 					// Position and height are saved because turning AutoSize off may move or
 					// resize the control.
-					int ax = Controls[i].Left;
-					int bx = Controls[i].Right;
-					int cx = Controls[i].Top;
-					int dx = Controls[i].Bottom;
-					int fx = Controls[i].Height;
+					int left = Controls[i].Left;
+					int top = Controls[i].Top;
+					int height = Controls[i].Height;
 					
 					// There is no break here, so every overlapping neighbour is applied and the
 					// last match in Controls order sets the width.
@@ -122,35 +120,35 @@ namespace AreaSelection.Forms
 							
 							if(Controls[i] is CheckBox)
 							{
-								CheckBox a1 = (Controls[i] as CheckBox);
-								a1.AutoSize = false;
-								a1.Left = ax;
-								a1.Top = cx;
+								CheckBox checkBox = (Controls[i] as CheckBox);
+								checkBox.AutoSize = false;
+								checkBox.Left = left;
+								checkBox.Top = top;
 								// Example: label Left 10, neighbour Left 100, gives width 100 - 10
 								// - 5 = 85.
-								a1.Width = Controls[j].Left - Controls[i].Left - 5;
-								a1.Height = fx;
-								a1.AutoEllipsis = true;
+								checkBox.Width = Controls[j].Left - Controls[i].Left - 5;
+								checkBox.Height = height;
+								checkBox.AutoEllipsis = true;
 							}
 							else if(Controls[i] is Label)
 							{
-								Label a1 = (Controls[i] as Label);
-								a1.AutoSize = false;
-								a1.Left = ax;
-								a1.Top = cx;
-								a1.Width = Controls[j].Left - Controls[i].Left - 5;
-								a1.Height = fx;								
-								a1.AutoEllipsis = true;
+								Label label = (Controls[i] as Label);
+								label.AutoSize = false;
+								label.Left = left;
+								label.Top = top;
+								label.Width = Controls[j].Left - Controls[i].Left - 5;
+								label.Height = height;								
+								label.AutoEllipsis = true;
 							}
 							else if(Controls[i] is RadioButton)
 							{
-								RadioButton a1 = (Controls[i] as RadioButton);
-								a1.AutoSize = false;
-								a1.Left = ax;
-								a1.Top = cx;
-								a1.Width = Controls[j].Left - Controls[i].Left - 5;
-								a1.Height = fx;
-								a1.AutoEllipsis = true;
+								RadioButton radioButton = (Controls[i] as RadioButton);
+								radioButton.AutoSize = false;
+								radioButton.Left = left;
+								radioButton.Top = top;
+								radioButton.Width = Controls[j].Left - Controls[i].Left - 5;
+								radioButton.Height = height;
+								radioButton.AutoEllipsis = true;
 							}							
 							toolTip1.SetToolTip(Controls[i], Controls[i].Text);
 						}
@@ -174,11 +172,9 @@ namespace AreaSelection.Forms
 				{
 					continue;
 				}
-				int ax = c.Controls[i].Left;
-				int bx = c.Controls[i].Right;
-				int cx = c.Controls[i].Top;
-				int dx = c.Controls[i].Bottom;
-				int fx = c.Controls[i].Height;
+				int left = c.Controls[i].Left;
+				int top = c.Controls[i].Top;
+				int height = c.Controls[i].Height;
 				
 				for(int j = 0;j < c.Controls.Count;j++)
 				{
@@ -190,33 +186,33 @@ namespace AreaSelection.Forms
 					{
 						if(c.Controls[i] is CheckBox)
 						{
-							CheckBox a1 = (c.Controls[i] as CheckBox);
-							a1.AutoSize = false;
-							a1.Left = ax;
-							a1.Top = cx;
-							a1.Width = c.Controls[j].Left - c.Controls[i].Left - 5;
-							a1.Height = fx;								
-							a1.AutoEllipsis = true;
+							CheckBox checkBox = (c.Controls[i] as CheckBox);
+							checkBox.AutoSize = false;
+							checkBox.Left = left;
+							checkBox.Top = top;
+							checkBox.Width = c.Controls[j].Left - c.Controls[i].Left - 5;
+							checkBox.Height = height;								
+							checkBox.AutoEllipsis = true;
 						}							
 						else if(c.Controls[i] is Label)
 						{
-							Label a1 = (c.Controls[i] as Label);
-							a1.AutoSize = false;
-							a1.Left = ax;
-							a1.Top = cx;
-							a1.Height = fx;		
-							a1.Width = c.Controls[j].Left - c.Controls[i].Left - 5;								
-							a1.AutoEllipsis = true;
+							Label label = (c.Controls[i] as Label);
+							label.AutoSize = false;
+							label.Left = left;
+							label.Top = top;
+							label.Height = height;		
+							label.Width = c.Controls[j].Left - c.Controls[i].Left - 5;								
+							label.AutoEllipsis = true;
 						}
 						else if(c.Controls[i] is RadioButton)
 						{
-							RadioButton a1 = (c.Controls[i] as RadioButton);
-							a1.AutoSize = false;
-							a1.Left = ax;
-							a1.Top = cx;
-							a1.Width = c.Controls[j].Left - c.Controls[i].Left - 5;
-							a1.Height = fx;								
-							a1.AutoEllipsis = true;
+							RadioButton radioButton = (c.Controls[i] as RadioButton);
+							radioButton.AutoSize = false;
+							radioButton.Left = left;
+							radioButton.Top = top;
+							radioButton.Width = c.Controls[j].Left - c.Controls[i].Left - 5;
+							radioButton.Height = height;								
+							radioButton.AutoEllipsis = true;
 						}							
 						
 						
