@@ -122,13 +122,6 @@ namespace SimpleDisableKey
             ExceptionHandlersHelper.AddUnhandledExceptionHandlers();
 
 
-            string sCmdLineArgs = "";
-
-            // The joined argument string is built with a trailing space after each argument.
-            // Nothing later in Main reads it.
-            for (int i = 0; i < Module.args.Length; i++)
-                sCmdLineArgs += Module.args[i] + " ";
-
       
             AppDomain.CurrentDomain.ProcessExit += new EventHandler(Program.CurrentDomain_ProcessExit);
 
@@ -176,7 +169,6 @@ namespace SimpleDisableKey
        
             
 
-            bool liIsRunning = true;
             // If another live copy is found, it is brought to the front and this process exits
             // inside the call. Otherwise execution continues to the context menu.
             ActivateIfApplicationIsRunning("Simple Disable Key");
@@ -190,17 +182,17 @@ namespace SimpleDisableKey
             // it.
             if (frmMain.Instance != null)
             {
-                System.GC.KeepAlive((System.Object)frmMain.Instance);
-                System.GC.KeepAlive((System.Object)(frmMain.Instance.keyboardHook));
-                System.GC.KeepAlive((System.Object)(frmMain.Instance.mouseHook));
-                System.GC.KeepAlive((System.Object)(frmMain.Instance.timHotkey));
-                System.GC.KeepAlive((System.Object)(frmMain.Instance.dt));
+                System.GC.KeepAlive(frmMain.Instance);
+                System.GC.KeepAlive(frmMain.Instance.keyboardHook);
+                System.GC.KeepAlive(frmMain.Instance.mouseHook);
+                System.GC.KeepAlive(frmMain.Instance.timHotkey);
+                System.GC.KeepAlive(frmMain.Instance.dt);
  
-                System.GC.KeepAlive((System.Object)(frmMain.Instance.ds));
+                System.GC.KeepAlive(frmMain.Instance.ds);
      
-                System.GC.KeepAlive((System.Object)(frmMain.Instance.HookingProtector));
-                System.GC.KeepAlive((System.Object)(frmMain.Instance.MouseEvaluator));
-                System.GC.KeepAlive((System.Object)(frmMain.Instance.CurrentApplicationFilenameRetriever));
+                System.GC.KeepAlive(frmMain.Instance.HookingProtector);
+                System.GC.KeepAlive(frmMain.Instance.MouseEvaluator);
+                System.GC.KeepAlive(frmMain.Instance.CurrentApplicationFilenameRetriever);
             }
 
         }
@@ -258,7 +250,6 @@ namespace SimpleDisableKey
                 if (_index != -1)
                 {
                     MessageHelper msgHelper = new MessageHelper();
-                    int result = 0;
                     IntPtr hwnd = procs[_index].MainWindowHandle;
                     while (hwnd == IntPtr.Zero)
                     {
@@ -289,7 +280,7 @@ namespace SimpleDisableKey
 
                     }
                     msgHelper.bringAppToFront(hwnd);
-                    result = msgHelper.sendWindowsStringMessage(hwnd, IntPtr.Zero, "SHOW");
+                    msgHelper.sendWindowsStringMessage(hwnd, IntPtr.Zero, "SHOW");
                     Environment.Exit(0);
                     return;
                 }
@@ -345,20 +336,18 @@ namespace SimpleDisableKey
 
 
                 MessageHelper msgHelper = new MessageHelper();
-                int result = 0;
                 // The stored window handle is parsed as a 32-bit int. An empty or invalid value
                 // throws, and the catch then lets this process continue.
                 IntPtr hwnd = new IntPtr(int.Parse(RegistryHelper.GetKeyValue("Simple Disable Key", "CurrentProcHwnd")));
-                bool isVista = false;
 
                 // The window is raised and sent the "SHOW" message twice, once before and once
                 // after bringAppToFront.
                 WindowHelper.BringProcessWindowToFront(hwnd);
 
-                result = msgHelper.sendWindowsStringMessage(hwnd, IntPtr.Zero, "SHOW");
+                msgHelper.sendWindowsStringMessage(hwnd, IntPtr.Zero, "SHOW");
                 
                 msgHelper.bringAppToFront(hwnd);
-                result = msgHelper.sendWindowsStringMessage(hwnd, IntPtr.Zero, "SHOW");
+                msgHelper.sendWindowsStringMessage(hwnd, IntPtr.Zero, "SHOW");
                 
            
 
@@ -414,18 +403,16 @@ namespace SimpleDisableKey
 
             string commonAppData_dtfilepath = Path.Combine(OutsidePath, "dtv3.xml");
 
-            string usedPath = commonAppData_dtfilepath;
-
             // A file that cannot be read or converted by FixTable is replaced by an empty table
             // and is not reported.
-            if (File.Exists(usedPath) == false)
+            if (File.Exists(commonAppData_dtfilepath) == false)
                 CreateNewDataTable();
             else
             {
                 try
                 {
                     ds = new DataSet();
-                    ds.ReadXml(usedPath);
+                    ds.ReadXml(commonAppData_dtfilepath);
                     dt = ds.Tables[0];
                     FixTable();
                 }

@@ -24,11 +24,8 @@ namespace AreaSelection.Forms
 				int cpu = (int)cpuCounter.NextValue();		
 				if (!counterStarted) { counterStarted = true; cpu = (int)cpuCounter.NextValue(); }
 																
-				bool app_not_responding = !Process.GetCurrentProcess().Responding;				
 				// Readings of 80 percent or more count as high.
-				bool cpu_too_high_for_user = (cpu >= 80 ? true : false);				
-				
-				return (cpu_too_high_for_user ? true : false);
+				return cpu >= 80;
 			}
 		}
 	}
