@@ -27,14 +27,14 @@ namespace SimpleDisableKey
         /// true, and the 6th and later return false until 5 seconds have passed since the first
         /// press.
         /// </summary>
-        public bool IsTimePeriodMouseEnabled(bool timeperiod, int timeperiodk, int msg, int timeperiodpresses, int timeperiodseconds)
+        public bool IsTimePeriodMouseEnabled(bool timeperiod, int rowIndex, int msg, int timeperiodpresses, int timeperiodseconds)
         {
             if (!timeperiod) return false;
             // below code will evaluate if the mouse has a time period defined.
             // for example we can evaluate if the Left mouse button has been pressed less than 5 times in the last 5 seconds
             // in this case the left mouse click combination is enforcing
 
-            string kvalue = timeperiodk.ToString() + "|"+msg.ToString();
+            string kvalue = rowIndex.ToString() + "|"+msg.ToString();
             // The key combines the row index and the message, so down and up events are counted
             // separately.
             int i = lstMousePress.IndexOf(kvalue);

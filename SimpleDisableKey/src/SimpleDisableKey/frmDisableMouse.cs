@@ -95,7 +95,7 @@ namespace SimpleDisableKey
 
         }
 
-        void frmMain_Load(object sender, EventArgs e)
+        void frmDisableMouse_Load(object sender, EventArgs e)
         {
             if (isLanguageDropdownLoading)
             {
@@ -659,7 +659,7 @@ namespace SimpleDisableKey
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.Name = "frmDisableMouse";
-            this.Load += new System.EventHandler(this.frmMain_Load);
+            this.Load += new System.EventHandler(this.frmDisableMouse_Load);
             this.gbxProgrammableDeviceAlternateKeys.ResumeLayout(false);
             this.gbxProgrammableDeviceAlternateKeys.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.nudTaskbar)).EndInit();

@@ -125,7 +125,7 @@ namespace SimpleDisableKey
                 //Users not Found in List --> Add them
                 if (!fFound)
                 {
-                    int res = chklInclude.Items.Add(strNames[i]);
+                    chklInclude.Items.Add(strNames[i]);
                     chklInclude.SetItemChecked(chklInclude.Items.Count - 1, true);
                 }
             }
@@ -146,7 +146,7 @@ namespace SimpleDisableKey
                 //Users not Found in List --> Add them
                 if (!fFound)
                 {
-                    int res = chklExclude.Items.Add(strExcludedNames[i]);
+                    chklExclude.Items.Add(strExcludedNames[i]);
                     chklExclude.SetItemChecked(chklExclude.Items.Count - 1, true);
                 }
             }
@@ -163,8 +163,8 @@ namespace SimpleDisableKey
                 {
                     // Items are written as Domain\Name, the form users are asked to type and the
                     // one saved to the registry.
-                    int res = this.chklInclude.Items.Add(queryObj["Domain"].ToString() + "\\" + queryObj["Name"].ToString());
-                    res = this.chklExclude.Items.Add(queryObj["Domain"].ToString() + "\\" + queryObj["Name"].ToString());
+                    this.chklInclude.Items.Add(queryObj["Domain"].ToString() + "\\" + queryObj["Name"].ToString());
+                    this.chklExclude.Items.Add(queryObj["Domain"].ToString() + "\\" + queryObj["Name"].ToString());
                 }
             }
             catch (ManagementException e)
@@ -233,7 +233,7 @@ namespace SimpleDisableKey
             }
             else
             {
-                int res = chklInclude.Items.Add(txtAddInclude.Text);
+                chklInclude.Items.Add(txtAddInclude.Text);
                 // The new item is the last one, so it is checked by index Count - 1.
                 chklInclude.SetItemChecked(chklInclude.Items.Count - 1, true);
             }
@@ -247,7 +247,7 @@ namespace SimpleDisableKey
             }
             else
             {
-                int res = chklExclude.Items.Add(txtAddExclude.Text);
+                chklExclude.Items.Add(txtAddExclude.Text);
                 chklExclude.SetItemChecked(chklExclude.Items.Count - 1, true);
             }
         }
@@ -268,7 +268,7 @@ namespace SimpleDisableKey
                     Module.ShowMessage("Please specify a valid Regular Expression !");
                     return;
                 }
-                int res = chklInclude.Items.Add("RegExp:" + txtAddIncludeRegExp.Text);
+                chklInclude.Items.Add("RegExp:" + txtAddIncludeRegExp.Text);
                 chklInclude.SetItemChecked(chklInclude.Items.Count - 1, true);
             }
         }
@@ -287,7 +287,7 @@ namespace SimpleDisableKey
                     Module.ShowMessage("Please specify a valid Regular Expression !");
                     return;
                 }
-                int res = chklExclude.Items.Add("RegExp:" + txtAddExcludeRegExp.Text);
+                chklExclude.Items.Add("RegExp:" + txtAddExcludeRegExp.Text);
                 chklExclude.SetItemChecked(chklExclude.Items.Count - 1, true);
             }
         }
