@@ -85,7 +85,7 @@ namespace AreaSelection.Forms
                     process.StartInfo.FileName = Application.StartupPath + "\\4dotsAdminActions.exe";
 
                     process.StartInfo.Arguments = "\"" + fileLocationOnline + "\" \"" + fileLocally + "\" \"" + ProductName + "\" \"" + filePartInfolder + "\" \"" + SimpleDisableKey.Module.Version + "\" \"" + newLanguageOrCheckForNewVersion.ToString() + "\"";
-                    bool ok = process.Start();
+                    process.Start();
                     System.Threading.Thread.Sleep(300);
                     while (!process.HasExited)
                     {
