@@ -37,6 +37,21 @@ namespace SimpleDisableKey
             ShowWindow(hwnd, SW_RESTORE);
             SetForegroundWindow(hwnd);
         }
+
+        /// <summary>
+        /// Makes the area selection stored in the settings relative to the foreground window: the
+        /// selection arrives in screen coordinates and is shifted by that window's top-left, and
+        /// the shifted values are written back, so later reads of fLeft and fTop see
+        /// window-relative numbers. Example: a selection at left 300 over a window whose left edge
+        /// is 100 stores 200.
+        /// </summary>
+        public static void MakeSelectionWindowRelative()
+        {
+            RECT windowRect;
+            GetWindowRect(GetForegroundWindow(), out windowRect);
+            Properties.Settings.Default.fLeft -= windowRect.Left;
+            Properties.Settings.Default.fTop -= windowRect.Top;
+        }
     }
 
     /// <summary>

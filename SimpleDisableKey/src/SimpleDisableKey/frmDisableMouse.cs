@@ -117,20 +117,10 @@ namespace SimpleDisableKey
                 frmPreSelectArea NewFrm = new frmPreSelectArea();
                 if (NewFrm.ShowDialog() == DialogResult.OK)
                 {
+					// In window mode the selected rectangle is made relative to the foreground
+					// window.
 					if (rdApplicationWindowCoordinates.Checked)
-					{
-						IntPtr hwndOfFocusedFormOrWindow = WindowHelper.GetForegroundWindow();
-						WindowHelper.RECT windowRect;
-						WindowHelper.GetWindowRect(hwndOfFocusedFormOrWindow, out windowRect);
-						// In window mode the selected rectangle, which arrives in screen
-						// coordinates, is shifted by the foreground window's top-left so it
-						// becomes relative to that window. The shifted values are written back
-						// into the shared settings, so later reads of fLeft and fTop see
-						// window-relative numbers. Example: a selection at left 300 over a window
-						// whose left edge is 100 stores 200.
-						Properties.Settings.Default.fLeft -= windowRect.Left;
-						Properties.Settings.Default.fTop -= windowRect.Top;
-					}
+						WindowHelper.MakeSelectionWindowRelative();
 					chkPos1.Checked = true;
                     // Negative results are clamped to 0 because a NumericUpDown throws if Value is
                     // set below its Minimum. Example: a selection starting 20 pixels left of a
@@ -165,13 +155,7 @@ namespace SimpleDisableKey
 					// In window mode the second area is shifted by the foreground window's
 					// top-left, as area 1 is.
 					if (rdApplicationWindowCoordinates.Checked)
-					{
-						IntPtr hwndOfFocusedFormOrWindow = WindowHelper.GetForegroundWindow();
-						WindowHelper.RECT windowRect;
-						WindowHelper.GetWindowRect(hwndOfFocusedFormOrWindow, out windowRect);
-						Properties.Settings.Default.fLeft -= windowRect.Left;
-						Properties.Settings.Default.fTop -= windowRect.Top;
-					}
+						WindowHelper.MakeSelectionWindowRelative();
 					chkPos3.Checked = true;
                     nudX3.Value = Math.Max(0, Properties.Settings.Default.fLeft);
                     nudX3B.Value = Math.Max(0, Properties.Settings.Default.fLeft + Properties.Settings.Default.fWidth);

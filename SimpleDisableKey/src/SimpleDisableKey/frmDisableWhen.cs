@@ -511,18 +511,10 @@ namespace SimpleDisableKey
                 frmPreSelectArea frmPreSelectArea = new frmPreSelectArea();
                 if (frmPreSelectArea.ShowDialog() == DialogResult.OK)
                 {
+                    // The selection is stored in screen coordinates; in window mode it is made
+                    // relative to the focused window.
                     if (rdApplicationWindowCoordinates.Checked)
-                    {
-                        // The selection is stored in screen coordinates. Subtracting the focused
-                        // window's origin makes it window-relative: an fLeft of 300 with the
-                        // window at X 100 gives 200. The adjusted values are written back into the
-                        // settings.
-                        IntPtr hwndOfFocusedFormOrWindow = WindowHelper.GetForegroundWindow();
-                        WindowHelper.RECT windowRect;
-                        WindowHelper.GetWindowRect(hwndOfFocusedFormOrWindow, out windowRect);
-                        Properties.Settings.Default.fLeft = Properties.Settings.Default.fLeft - windowRect.Left;
-                        Properties.Settings.Default.fTop = Properties.Settings.Default.fTop - windowRect.Top;
-                    }
+                        WindowHelper.MakeSelectionWindowRelative();
                     chkPos1.Checked = true;
                     // The right and bottom bounds are the origin plus the size, clamped at zero.
                     // For example, a left of 200 and a width of 150 gives 200 and 350.
@@ -552,13 +544,7 @@ namespace SimpleDisableKey
                 {
                     // In window mode the second area is made window-relative, as the first is.
                     if (rdApplicationWindowCoordinates.Checked)
-                    {
-                        IntPtr hwndOfFocusedFormOrWindow = WindowHelper.GetForegroundWindow();
-                        WindowHelper.RECT windowRect;
-                        WindowHelper.GetWindowRect(hwndOfFocusedFormOrWindow, out windowRect);
-                        Properties.Settings.Default.fLeft = Properties.Settings.Default.fLeft - windowRect.Left;
-                        Properties.Settings.Default.fTop = Properties.Settings.Default.fTop - windowRect.Top;
-                    }
+                        WindowHelper.MakeSelectionWindowRelative();
                     chkPos3.Checked = true;
                     nudX3.Value = Math.Max(0, Properties.Settings.Default.fLeft);
                     nudX3B.Value = Math.Max(0, Properties.Settings.Default.fLeft + Properties.Settings.Default.fWidth);
