@@ -272,6 +272,7 @@ namespace SimpleDisableKey
             SizeF textSizeMessage = e.Graphics.MeasureString(message, fGrip);
             SizeF textSizeBounds = e.Graphics.MeasureString(msgBounds, fGrip);
             SizeF textSizeX = e.Graphics.MeasureString(messageX, fGrip);
+            int workAreaHeight = Screen.PrimaryScreen.WorkingArea.Height;
             SizeF textSizeY = e.Graphics.MeasureString(messageY, fGrip);
             SizeF textSizeWidth = e.Graphics.MeasureString(msgWidth, fGrip);
             SizeF textSizeHeight = e.Graphics.MeasureString(msgHeight, fGrip);
@@ -307,7 +308,7 @@ namespace SimpleDisableKey
             int xS = 20;
             int btnMgs = 25;
             System.Drawing.Drawing2D.GraphicsPath gPX = new System.Drawing.Drawing2D.GraphicsPath();
-            gPX.AddString(messageX, fGrip.FontFamily, 1, 15, new RectangleF(25, Screen.PrimaryScreen.WorkingArea.Height - textSizeX.Height - 25, textSizeX.Width + xS, textSizeX.Height), sf);
+            gPX.AddString(messageX, fGrip.FontFamily, 1, 15, new RectangleF(25, workAreaHeight - textSizeX.Height - 25, textSizeX.Width + xS, textSizeX.Height), sf);
             Pen pThin = new Pen(Color.Yellow, 6);
             pThin.LineJoin = System.Drawing.Drawing2D.LineJoin.Round;
             e.Graphics.DrawPath(pThin, gPX);
@@ -318,25 +319,25 @@ namespace SimpleDisableKey
             // the form's height spans all the screens. Each label's X comes from the previous box's
             // Right.
             nudX.Left = (int)(25 + textSizeX.Width + xS);
-            nudX.Top = (int)(Screen.PrimaryScreen.WorkingArea.Height - textSizeX.Height - btnMgs);
+            nudX.Top = (int)(workAreaHeight - textSizeX.Height - btnMgs);
             System.Drawing.Drawing2D.GraphicsPath gPY = new System.Drawing.Drawing2D.GraphicsPath();
-            gPY.AddString(messageY, fGrip.FontFamily, 1, 15, new RectangleF(nudX.Right, Screen.PrimaryScreen.WorkingArea.Height - textSizeY.Height - 25, textSizeY.Width + xS, textSizeY.Height), sf);
+            gPY.AddString(messageY, fGrip.FontFamily, 1, 15, new RectangleF(nudX.Right, workAreaHeight - textSizeY.Height - 25, textSizeY.Width + xS, textSizeY.Height), sf);
             e.Graphics.DrawPath(pThin, gPY);
             e.Graphics.FillPath(bThin, gPY);
             nudY.Left = (int)(nudX.Right + textSizeY.Width + xS);
-            nudY.Top = (int)(Screen.PrimaryScreen.WorkingArea.Height - textSizeY.Height - btnMgs);
+            nudY.Top = (int)(workAreaHeight - textSizeY.Height - btnMgs);
             System.Drawing.Drawing2D.GraphicsPath gPWidth = new System.Drawing.Drawing2D.GraphicsPath();
-            gPWidth.AddString(msgWidth, fGrip.FontFamily, 1, 15, new RectangleF(nudY.Right, Screen.PrimaryScreen.WorkingArea.Height - textSizeWidth.Height - 25, textSizeWidth.Width + xS, textSizeWidth.Height), sf);
+            gPWidth.AddString(msgWidth, fGrip.FontFamily, 1, 15, new RectangleF(nudY.Right, workAreaHeight - textSizeWidth.Height - 25, textSizeWidth.Width + xS, textSizeWidth.Height), sf);
             e.Graphics.DrawPath(pThin, gPWidth);
             e.Graphics.FillPath(bThin, gPWidth);
             nudWidth.Left = (int)(nudY.Right + textSizeWidth.Width + xS);
-            nudWidth.Top = (int)(Screen.PrimaryScreen.WorkingArea.Height - textSizeWidth.Height - btnMgs);
+            nudWidth.Top = (int)(workAreaHeight - textSizeWidth.Height - btnMgs);
             System.Drawing.Drawing2D.GraphicsPath gPHeight = new System.Drawing.Drawing2D.GraphicsPath();
-            gPHeight.AddString(msgHeight, fGrip.FontFamily, 1, 15, new RectangleF(nudWidth.Right, Screen.PrimaryScreen.WorkingArea.Height - textSizeHeight.Height - 25, textSizeHeight.Width + xS, textSizeHeight.Height), sf);
+            gPHeight.AddString(msgHeight, fGrip.FontFamily, 1, 15, new RectangleF(nudWidth.Right, workAreaHeight - textSizeHeight.Height - 25, textSizeHeight.Width + xS, textSizeHeight.Height), sf);
             e.Graphics.DrawPath(pThin, gPHeight);
             e.Graphics.FillPath(bThin, gPHeight);
             nudHeight.Left = (int)(nudWidth.Right + textSizeHeight.Width + xS);
-            nudHeight.Top = (int)(Screen.PrimaryScreen.WorkingArea.Height - textSizeHeight.Height - btnMgs);
+            nudHeight.Top = (int)(workAreaHeight - textSizeHeight.Height - btnMgs);
             gPX.Dispose();
             gPY.Dispose();
             gPWidth.Dispose();
